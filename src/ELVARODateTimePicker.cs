@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+namespace OBSAVEX
+{
 /// <summary>
 /// Date entry control that keeps its value as text in a masked "00/00/0000" box in day/month/year
 /// order. The drop-down picker only fills that box when it closes.
@@ -203,4 +205,5 @@ public class ELVARODateTimePicker : UserControl
     }
     #endregion
 
+}
 }

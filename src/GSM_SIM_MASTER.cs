@@ -209,7 +209,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         this.SIM_DESC.zAllowNegitive = false;
         this.SIM_DESC.zAllowSpace = false;
         this.SIM_DESC.zAllUpper = false;
-        this.SIM_DESC.zDataValueMember = "Serial_No";
+        this.SIM_DESC.zDataValueMember = "SIM_DESC";
         this.SIM_DESC.zDataValueMemberType = "C";
         this.SIM_DESC.zDecimalLength = 2;
         this.SIM_DESC.zIsNumeric = true;

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 
+namespace OBSAVEX
+{
 /// <summary>
 /// Text box that can be limited to numeric input with optional decimal places, a leading minus and
 /// spaces, or can turn typed letters to upper case.
@@ -232,4 +234,5 @@ public class VeltaNo : TextBox
         this.ResumeLayout(false);
 
     }
+}
 }

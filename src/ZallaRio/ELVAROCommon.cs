@@ -88,7 +88,7 @@ namespace ZallaRio   /* Namespace Name Space*/
     }
 
     // *********************** ElvaroComboBox *******************
-    internal class ELVAROComboBox : ComboBox
+    public class ELVAROComboBox : ComboBox
     {
         public string zDataValueMember { get; set; }        // Source field Name as same as SQL Column Name
         public string zDataValueMemberType { get; set; }    // SQL Column Type N-Number C-Carcter D-Date 

@@ -5,7 +5,7 @@ namespace ZallaRio
     /// <summary>
     /// Base form that names the target table and key for data-entry forms.
     /// </summary>
-    internal class ELVARODataFormDialog : Form
+    public class ELVARODataFormDialog : Form
     {
         // This is added for control Programatically
         public string zTableName { get; set; }

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace OBSAVEX
+{
+    public class Login : Form
+    {
+    }
+}
