@@ -448,6 +448,13 @@ public class ELVAROHelper
         try
         {
             MailMessage mail = new MailMessage();
+            mail.To.Add(To);
+            mail.From = new MailAddress(From);
+            mail.Subject = Subject;
+            mail.Body = Body;
+            // The server comes from the configuration's system.net/mailSettings.
+            SmtpClient smtp = new SmtpClient();
+            smtp.Send(mail);
         }
         catch (Exception ex)
         {
@@ -589,11 +596,11 @@ public class ELVAROHelper
             worksheet.Cells[1, col] = dataGridView1.Columns[col - 1].HeaderText;
         }
 
-        for (int row = 0; row < dataGridView1.Rows.Count - 1; row++)
+        for (int row = 0; row < dataGridView1.Rows.Count - (dataGridView1.AllowUserToAddRows ? 1 : 0); row++)
         {
             for (int col = 0; col < dataGridView1.Columns.Count; col++)
             {
-                // Null cell values throw here; the last grid row is skipped.
+                // Null cell values throw here; the new-row line, when the grid has one, is skipped.
                 worksheet.Cells[row + 2, col + 1] = dataGridView1.Rows[row].Cells[col].Value.ToString();
             }
         }

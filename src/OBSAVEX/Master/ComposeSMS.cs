@@ -52,7 +52,7 @@ namespace OBSAVEX.Master
                         string[] arr_Mobiles_No = Mobiles_Nos.Text.Split(';');
                         for (int k = 0; ((arr_Mobiles_No.Length > k) && (arr_Mobiles_No[k] != "")); k++)
                         {
-                            if (ddlSIM_No.SelectedIndex > 1)
+                            if (ddlSIM_No.SelectedIndex > 0)
                             {
                                 i = Convert.ToInt32(ddlSIM_No.SelectedValue);
                             }
@@ -100,6 +100,8 @@ namespace OBSAVEX.Master
                     }
                     else
                     {
+                        if (ddlSIM_No.SelectedIndex > 0)
+                            i = Convert.ToInt32(ddlSIM_No.SelectedValue);
                         if (ELVAROHelper.IsMobileNo(Mobiles_Nos.Text.Trim()))
                         {
                             Query = Query + " INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) VALUES ('" + Mobiles_Nos.Text.Trim().Replace("'", "''") + "'," + i + ",'" + ELVAROHelper.ConvertMdy(this.Shedule_Time.Text) + "','" + sMessages.Text.Trim().Replace("'", "''") + "',0,0,0);";
@@ -126,7 +128,7 @@ namespace OBSAVEX.Master
                     {
 
                         Query = "";
-                        if (ddlSIM_No.SelectedIndex > 1)
+                        if (ddlSIM_No.SelectedIndex > 0)
                         {
                             Query = "INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status)" +
                                 "SELECT Mobile_1," + ddlSIM_No.SelectedValue + ",'" + ELVAROHelper.ConvertMdy(this.Shedule_Time.Text) + "','" + sMessages.Text.Trim().Replace("'", "''") + "',0,0,0" +
