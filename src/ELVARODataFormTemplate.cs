@@ -90,11 +90,11 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
 
     public void GetData(string condition)
     {
-        SqlString = condition;
         MaximumPosition = ELVAROSqlServerDALObj.GetInteger("SELECT COUNT(*) FROM " + zTableName + " WHERE 1 = 1 " + condition);
         dtMain = ELVAROSqlServerDALObj.GetDataTable("SELECT * FROM (SELECT row_number() OVER (ORDER BY " + zOrderBy + ") as Row_No, " + zTableName + ".*, Convert(Int, time_stamp) Row_Id FROM " + zTableName + " WHERE 1 = 1 " + condition + ") as " + zTableName + " WHERE Row_No = " + currentPosition);
         if (dtMain.Rows.Count > 0)
         {
+            SqlString = condition;
             zPrimaryKeyValue = dtMain.Rows[0][zPrimaryKeyName].ToString();
             rowId = Convert.ToInt32(dtMain.Rows[0]["Row_Id"]);
         }

@@ -1,0 +1,119 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace OBSAVEX.Tests
+{
+    /// <summary>View > SIM Master: the form on the data-entry template, with one gateway in the database.</summary>
+    public class SimMasterTests
+    {
+        readonly ELVAROSqlServerDAL dal = new ELVAROSqlServerDAL();
+
+        public SimMasterTests()
+        {
+            TestDb.Fresh();
+            Program.No_of_Register_port = 4;
+            dal.RunSqlCommand("INSERT INTO GSM_GATEWAY_MASTER (GATEWAY_NAME, GATEWAY_IP, GATEWAY_PORT, GSM_User_Id, GSM_PASS, NO_Of_Retry, GENERATE_LOG, TOTAL_SIM, Active_Gateway) VALUES ('GW1', '127.0.0.1', 5038, 'admin', 'admin', 1, 0, 4, 1)");
+        }
+
+        static T C<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        static void Click(Form f, string button)
+        {
+            C<Button>(f, button).PerformClick();
+        }
+
+        static void Enter(Form f, string simNo, string serialNo, string desc, string autoReply)
+        {
+            C<VeltaNo>(f, "SIM_No").Text = simNo;
+            C<ComboBox>(f, "GATEWAY_ID").SelectedIndex = 1;
+            C<VeltaNo>(f, "Serial_No").Text = serialNo;
+            C<VeltaNo>(f, "SIM_DESC").Text = desc;
+            C<VeltaNo>(f, "Auto_Reply_SMS").Text = autoReply;
+        }
+
+        static void AssertShown(Form f, string simNo, string desc, string autoReply)
+        {
+            Assert.Equal(simNo, C<VeltaNo>(f, "SIM_No").Text);
+            Assert.Equal("GW1", C<ComboBox>(f, "GATEWAY_ID").Text);
+            Assert.Equal(desc, C<VeltaNo>(f, "SIM_DESC").Text);
+            Assert.Equal(autoReply, C<VeltaNo>(f, "Auto_Reply_SMS").Text);
+        }
+
+        [Fact]
+        public void SavesTwoSimsWalksThemEditsAndDeletes()
+        {
+            using (var d = new Dialogs(DialogResult.Yes))
+            using (var f = new GSM_SIM_MASTER())
+            {
+                f.Show();
+                Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
+                Enter(f, "1", "1", "11", "Thanks");
+                Click(f, "btnSave");
+                Enter(f, "2", "2", "12", "");
+                Click(f, "btnSave");
+                Assert.Equal(2, d.Texts.FindAll(t => t == "Record saved successfully.").Count);
+                Assert.Equal(2, dal.GetInteger("SELECT COUNT(*) FROM GSM_SIM_MASTER"));
+                Assert.Equal(2, dal.GetInteger("SELECT COUNT(*) FROM User_Log"));
+
+                Click(f, "btnCancel");
+                Click(f, "btnFirst");
+                AssertShown(f, "1", "11", "Thanks");
+                Click(f, "btnNext");
+                AssertShown(f, "2", "12", "");
+                Click(f, "btnPrevious");
+                AssertShown(f, "1", "11", "Thanks");
+
+                Click(f, "btnEdit");
+                C<VeltaNo>(f, "SIM_DESC").Text = "21";
+                Click(f, "btnSave");
+                AssertShown(f, "1", "21", "Thanks");
+                Assert.Equal("21", dal.GetString("SELECT SIM_DESC FROM GSM_SIM_MASTER WHERE SIM_No = 1"));
+
+                Click(f, "btnDelete");
+                Assert.Contains("Are you sure you want to delete this record?", d.Texts);
+                Assert.Equal(0, dal.GetInteger("SELECT COUNT(*) FROM GSM_SIM_MASTER WHERE SIM_No = 1"));
+                AssertShown(f, "2", "12", "");
+            }
+        }
+
+        [Fact]
+        public void RefusesABlankSimNo()
+        {
+            using (var d = new Dialogs(DialogResult.Yes))
+            using (var f = new GSM_SIM_MASTER())
+            {
+                f.Show();
+                Enter(f, "", "1", "", "");
+                Click(f, "btnSave");
+                Assert.Contains("SIM No can not be left blank.", d.Texts);
+                Assert.Equal(0, dal.GetInteger("SELECT COUNT(*) FROM GSM_SIM_MASTER"));
+            }
+        }
+
+        [Fact]
+        public void FindShowsEachMatchInTurn()
+        {
+            dal.RunSqlCommand("INSERT INTO GSM_SIM_MASTER (SIM_No, GATEWAY_ID, Serial_No, SIM_DESC, Auto_Reply_SMS, SMS_API) VALUES (1, 1, 1, '', 'Thanks a lot', ''), (2, 1, 2, '', 'No', ''), (3, 1, 3, '', 'thanks', '')");
+            using (var d = new Dialogs(DialogResult.Yes))
+            using (var f = new GSM_SIM_MASTER())
+            {
+                f.Show();
+                Click(f, "btnSearch");
+                ComboBox searchIn = C<ComboBox>(f, "Search_In");
+                searchIn.SelectedIndex = searchIn.FindStringExact("Auto Reply SMS");
+                C<ComboBox>(f, "Search_Condition").Text = "LIKE";
+                C<VeltaNo>(f, "Search_For").Text = "THANKS";
+                Click(f, "btnFind");
+                AssertShown(f, "1", "", "Thanks a lot");
+                Click(f, "btnFindNext");
+                AssertShown(f, "3", "", "thanks");
+                Click(f, "btnFindCancel");
+                Assert.True(C<Panel>(f, "pnlCmdButtons").Visible);
+                Assert.False(C<Panel>(f, "pnlSearch").Visible);
+            }
+        }
+    }
+}
