@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Collections;
+using System.Threading;
 
 
 /// <summary>
@@ -23,6 +24,11 @@ public class AsteriskManager
     #region DECLARE GLOBAL VARIABLE
     Random rndmNo = new Random();
     public string sReadData = "";
+    /// <summary>
+    /// Set by the reader thread (MDIForm's GetData), which takes every reply after the login, when
+    /// a ping reply arrives.
+    /// </summary>
+    public volatile bool PingPong = false;
     #endregion DECLARE GLOBAL VARIABLE
 
     public IPAddress AsteriskIPAddress
@@ -333,15 +339,14 @@ public class AsteriskManager
         String sResponse = "";
         try
         {
+            PingPong = false;
             SendData("Action: ping");
             SendData("");
-            int recByte = 0;
-
-            // A single read is taken as the whole ping reply.
-            recByte = AsteriskClientSocket.Receive(bulkBuffer);
-            String sResp = Encoding.ASCII.GetString(bulkBuffer, 0, recByte);
-            sResponse += sResp;
-            if (!Regex.Match(sResp, "Ping: Pong", RegexOptions.IgnoreCase).Success)
+            // The reader thread takes the reply and sets PingPong; wait for it as long as a
+            // receive would.
+            for (int i = 0; i < 100 && !PingPong; i++)
+                Thread.Sleep(100);
+            if (!PingPong)
                 return false;
         }
         catch (Exception e)

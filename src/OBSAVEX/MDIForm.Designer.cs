@@ -63,6 +63,7 @@ namespace OBSAVEX
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.addressBookToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sIMStatusToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.statusToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cascadeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ArrangeIcons = new System.Windows.Forms.ToolStripMenuItem();
             this.Cascade = new System.Windows.Forms.ToolStripMenuItem();
@@ -291,6 +292,7 @@ namespace OBSAVEX
             this.toolStripSeparator2,
             this.addressBookToolStripMenuItem,
             this.sIMStatusToolStripMenuItem,
+            this.statusToolStripMenuItem,
             this.cascadeToolStripMenuItem});
             this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
             this.viewToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
@@ -369,6 +371,14 @@ namespace OBSAVEX
             this.sIMStatusToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
             this.sIMStatusToolStripMenuItem.Text = "SI&M Status";
             this.sIMStatusToolStripMenuItem.Click += new System.EventHandler(this.sIMStatusToolStripMenuItem_Click);
+            // 
+            // statusToolStripMenuItem
+            // 
+            this.statusToolStripMenuItem.Image = global::OBSAVEX.Properties.Resources.status;
+            this.statusToolStripMenuItem.Name = "statusToolStripMenuItem";
+            this.statusToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
+            this.statusToolStripMenuItem.Text = "S&tatus";
+            this.statusToolStripMenuItem.Click += new System.EventHandler(this.statusToolStripMenuItem_Click);
             // 
             // cascadeToolStripMenuItem
             // 
@@ -499,6 +509,7 @@ namespace OBSAVEX
         private System.Windows.Forms.ToolStripMenuItem gatewayMasterToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sIMMasterToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sIMStatusToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem statusToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton SIM_Status_Btn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;

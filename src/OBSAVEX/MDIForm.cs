@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Management;
 using Microsoft.Win32;
@@ -142,12 +143,6 @@ namespace OBSAVEX
                             GC.Collect();
                         }
                     }
-                    Thread thread1 = null;
-                    thread1 = new Thread(new ThreadStart(GetData));
-                    thread1.IsBackground = true;
-                    thread1.Name = GATEWAY_IP;
-                    thread1.Start();
-                    MDIForm.threadList.Add(thread1);
                     if (ResponseMsg == "Success")
                     {
                         str = "Time:" + DateTime.Now.ToString("HH:mm:ss") + ": Connected Successfully : " + GATEWAY_IP + ":" + GATEWAY_PORT;
@@ -172,6 +167,15 @@ namespace OBSAVEX
                         msg(str);
                         Flag = false;
                     }
+                    // The reader starts after the login, so it cannot take the login's reply, and waits
+                    // without a time limit: from now on it alone reads this socket.
+                    ObjAsteriskManager.AsteriskClientSocket.ReceiveTimeout = 0;
+                    Thread thread1 = null;
+                    thread1 = new Thread(new ThreadStart(GetData));
+                    thread1.IsBackground = true;
+                    thread1.Name = GATEWAY_IP;
+                    thread1.Start();
+                    MDIForm.threadList.Add(thread1);
                 }
                 catch (Exception e)
                 {
@@ -209,6 +213,8 @@ namespace OBSAVEX
                                 int bytesRead = 0;
                                 bytesRead = ObjAsteriskManager.AsteriskClientSocket.Receive(buffer);
                                 readDataString = System.Text.Encoding.ASCII.GetString(buffer, 0, bytesRead);
+                                if (readDataString.Contains("Ping: Pong"))
+                                    ObjAsteriskManager.PingPong = true;
                                 GetDataString = GetDataString + readDataString;
                                 if (readDataString.Contains("Asterisk Call Manager"))
                                     msg(HttpUtility.UrlDecode(readDataString));
@@ -315,11 +321,29 @@ namespace OBSAVEX
                                     Program.dtIncomming.Rows.Add(drIncomming);
                                     Program.dtIncomming.AcceptChanges();
                                 }                               
+                                // The SIM's auto reply goes back once per message: with its first part.
+                                if (ELVAROHelper.StringToInt(index.Trim()) <= 1)
+                                    QueueAutoReply(Sender.Trim(), ELVAROHelper.StringToInt(GsmSIM_NO.Trim()) - 1);
                             }
                         }
                         else if (split[i].Contains("D-channel"))
                             ManupulateSIMStatus(split[i].ToString());
                     }
+                }
+            }
+
+            // Queues the Auto_Reply_SMS of the SIM on this gateway's port SIM_No, if it has one, to
+            // MobileNo in GSM_outgoing, on the SIM's serial number, for timer1_Tick to send.
+            void QueueAutoReply(string MobileNo, int SIM_No)
+            {
+                using (SqlConnection conn = new SqlConnection(Program.ConnectionString))
+                {
+                    SqlCommand cmd = new SqlCommand("INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) SELECT @Mobile_No,Serial_No,GETDATE(),Auto_Reply_SMS,0,0,0 FROM GSM_SIM_MASTER WHERE GATEWAY_ID=@Gateway_Id AND SIM_No=@SIM_No AND ISNULL(Auto_Reply_SMS,'')<>''", conn);
+                    cmd.Parameters.AddWithValue("@Mobile_No", MobileNo);
+                    cmd.Parameters.AddWithValue("@Gateway_Id", Gateway_Id);
+                    cmd.Parameters.AddWithValue("@SIM_No", SIM_No);
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
                 }
             }
 
@@ -521,6 +545,8 @@ namespace OBSAVEX
 
         private void composeToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ComposeSMS frmComposeMsg = new ComposeSMS();
+            CheckOpened(frmComposeMsg);
         }
 
         private void timer1_Tick(object sender, EventArgs e)

@@ -76,6 +76,9 @@ namespace OBSAVEX
                 dtSIMStatus.Columns.Add("SIM_NO", typeof(int));
                 dtSIMStatus.Columns.Add("Status", typeof(string));
                 dtSIMStatus.Columns.Add("GateWay", typeof(string));
+                // Demo leaves this table in place (MDIForm_Load stops before it loads the SIMs), and
+                // ManupulateSIMStatus sets Signal on every status reply.
+                dtSIMStatus.Columns.Add("Signal", typeof(System.Drawing.Image));
                 dtSIMStatus.AcceptChanges();
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);

@@ -88,7 +88,7 @@ namespace OBSAVEX.Master
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.Size = new Size(764, 273);
             this.dataGridView1.TabIndex = 0;
-            this.dataGridView1.CellContentDoubleClick += new DataGridViewCellEventHandler(this.dataGridView1_CellContentDoubleClick);
+            this.dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView1_CellContentDoubleClick);
             // 
             // GSM_Outgoing_Id
             // 

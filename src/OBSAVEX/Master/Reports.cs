@@ -141,6 +141,8 @@ namespace OBSAVEX.Master
 
         private void dataGridView1_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             MessageBox.Show("SMS Time:" + dataGridView1.Rows[e.RowIndex].Cells[1].Value + Environment.NewLine + "Phone No:" + dataGridView1.Rows[e.RowIndex].Cells[2].Value + Environment.NewLine + "Message :" + dataGridView1.Rows[e.RowIndex].Cells[3].Value);
         }
     }
