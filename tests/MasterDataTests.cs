@@ -22,7 +22,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Gateway_saved_is_shown_and_read_by_the_server()
+        public void GatewaySavedIsShownAndReadByTheServer()
         {
             TestDb.Fresh();
             Program.IsGatewayChange = false;
@@ -50,7 +50,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Gateway_with_blank_IP_is_not_saved()
+        public void GatewayWithBlankIPIsNotSaved()
         {
             TestDb.Fresh();
             using (var d = new Dialogs())
@@ -67,7 +67,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Group_saved_is_shown()
+        public void GroupSavedIsShown()
         {
             TestDb.Fresh();
             using (var d = new Dialogs())
@@ -84,7 +84,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Repeated_group_name_is_refused_but_the_group_itself_saves_again()
+        public void RepeatedGroupNameIsRefusedButTheGroupItselfSavesAgain()
         {
             TestDb.Fresh();
             using (var d = new Dialogs())
@@ -106,7 +106,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Contact_saved_is_shown_in_its_group()
+        public void ContactSavedIsShownInItsGroup()
         {
             TestDb.Fresh();
             new ELVAROSqlServerDAL().RunSqlCommand("INSERT INTO GSM_USER_Group_Master (Group_Name) VALUES ('Friends')");
@@ -130,7 +130,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Contact_with_bad_mobile_number_is_not_saved()
+        public void ContactWithBadMobileNumberIsNotSaved()
         {
             TestDb.Fresh();
             using (var d = new Dialogs())

@@ -91,7 +91,7 @@ namespace OBSAVEX.Tests
         void Type(string line) { gateway.StandardInput.WriteLine(line); }
 
         [Fact]
-        public void LogsIn_WrongSecretFails_ReaderTakesPingsAfterIdle_StatusAndLog()
+        public void LogsInWrongSecretFailsReaderTakesPingsAfterIdleStatusAndLog()
         {
             string log = Application.StartupPath + "\\Log-" + DateTime.Now.ToString("dd-MM-yyyy") + "127.0.0.1.txt";
             long logStart = File.Exists(log) ? new FileInfo(log).Length : 0;
@@ -122,7 +122,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void ReceivedSms_Stored_PartsJoined_AutoReplyQueuedOncePerMessage_InboxShowsThem()
+        public void ReceivedSmsStoredPartsJoinedAutoReplyQueuedOncePerMessageInboxShowsThem()
         {
             AddGatewayAndSims();
             using (IncommingMsgForm inbox = new IncommingMsgForm())
@@ -151,7 +151,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void SimStatusReplies_InDemoTable_AddPortsAndKeepTheReaderRunning()
+        public void SimStatusRepliesInDemoTableAddPortsAndKeepTheReaderRunning()
         {
             string str;
             MDIForm.ConnectToMultipleGateWay gw = Connect("secret", false, out str);
@@ -173,7 +173,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Timer_SendsOnlyRegisteredPorts_DeliveryRecorded_AutoReplySent()
+        public void TimerSendsOnlyRegisteredPortsDeliveryRecordedAutoReplySent()
         {
             AddGatewayAndSims();
             // As MDIForm_Load loads the SIMs of a registered program.

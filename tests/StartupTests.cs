@@ -25,7 +25,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Login_RefusesWrongPassword_ThenLogsIn()
+        public void LoginRefusesWrongPasswordThenLogsIn()
         {
             TestDb.Fresh();
             string conn = Program.ConnectionString;
@@ -52,7 +52,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void Settings_BlankFieldNotSaved_SavedValuesReadBack()
+        public void SettingsBlankFieldNotSavedSavedValuesReadBack()
         {
             string folder = TestDb.Fresh();
             using (var d = new Dialogs())
@@ -80,7 +80,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void ChangePassword_ChecksOldPassword_ThenNewOneLogsIn()
+        public void ChangePasswordChecksOldPasswordThenNewOneLogsIn()
         {
             TestDb.Fresh();
             using (var d = new Dialogs())
@@ -112,7 +112,7 @@ namespace OBSAVEX.Tests
         }
 
         [Fact]
-        public void FormExit_OnlyTheRightPasswordExits()
+        public void FormExitOnlyTheRightPasswordExits()
         {
             Program.UserPwd = "secret";
             using (var d = new Dialogs())

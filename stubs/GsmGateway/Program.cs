@@ -21,7 +21,8 @@ namespace GsmGateway
     {
         static string userName, secret;
         static int simPorts;
-        static int lastSmsId;
+        // Message IDs count on from the start time, so a restart doesn't reuse the IDs of the same day.
+        static int lastSmsId = (int)DateTime.Now.TimeOfDay.TotalSeconds * 100;
         static int lastClientNo;
         static readonly List<Client> clients = new List<Client>();
 
