@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using OBSAVEX;
 
@@ -79,9 +80,9 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
     {
         isAdding = isEditing = false;
         ToggleEnable(false);
-        MaximumPosition = ELVAROSqlServerDALObj.GetInteger("SELECT COUNT(*) FROM " + zTableName + " WHERE 1 = 1 " + SqlString);
+        MaximumPosition = CountRecords(SqlString);
         currentPosition = Math.Max(1, Math.Min(position, MaximumPosition));
-        GetData(SqlString);
+        ReadRecord(SqlString);
         if (dtMain.Rows.Count > 0)
             DisplayData();
         else
@@ -90,7 +91,18 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
 
     public void GetData(string condition)
     {
-        MaximumPosition = ELVAROSqlServerDALObj.GetInteger("SELECT COUNT(*) FROM " + zTableName + " WHERE 1 = 1 " + condition);
+        MaximumPosition = CountRecords(condition);
+        ReadRecord(condition);
+    }
+
+    private int CountRecords(string condition)
+    {
+        return ELVAROSqlServerDALObj.GetInteger("SELECT COUNT(*) FROM " + zTableName + " WHERE 1 = 1 " + condition);
+    }
+
+    // Reads the record at currentPosition among those matching the condition into dtMain.
+    private void ReadRecord(string condition)
+    {
         dtMain = ELVAROSqlServerDALObj.GetDataTable("SELECT * FROM (SELECT row_number() OVER (ORDER BY " + zOrderBy + ") as Row_No, " + zTableName + ".*, Convert(Int, time_stamp) Row_Id FROM " + zTableName + " WHERE 1 = 1 " + condition + ") as " + zTableName + " WHERE Row_No = " + currentPosition);
         if (dtMain.Rows.Count > 0)
         {
@@ -106,11 +118,7 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
         List<Control> list = new List<Control>();
         foreach (Control c in parent.Controls)
         {
-            string member = c is VeltaNo ? ((VeltaNo)c).zDataValueMember
-                : c is ELVAROComboBox ? ((ELVAROComboBox)c).zDataValueMember
-                : c is ELVARODateTimePicker ? ((ELVARODateTimePicker)c).zDataValueMember
-                : c is ELVAROCheckBox ? ((ELVAROCheckBox)c).zDataValueMember : null;
-            if (!string.IsNullOrEmpty(member))
+            if (!string.IsNullOrEmpty(MemberOf(c)))
                 list.Add(c);
             else if (c.HasChildren && !(c is ELVARODateTimePicker))
                 list.AddRange(BoundControls(c));
@@ -118,12 +126,14 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
         return list;
     }
 
+    // The column a control is bound to; null for controls that can't be bound.
     private static string MemberOf(Control c)
     {
         if (c is VeltaNo) return ((VeltaNo)c).zDataValueMember;
         if (c is ELVAROComboBox) return ((ELVAROComboBox)c).zDataValueMember;
         if (c is ELVARODateTimePicker) return ((ELVARODateTimePicker)c).zDataValueMember;
-        return ((ELVAROCheckBox)c).zDataValueMember;
+        if (c is ELVAROCheckBox) return ((ELVAROCheckBox)c).zDataValueMember;
+        return null;
     }
 
     public virtual void DisplayData()
@@ -191,6 +201,18 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
     {
         foreach (Control c in BoundControls(panel))
             c.Enabled = flag;
+    }
+
+    // Deletes the shown record.
+    protected void DeleteRecord()
+    {
+        using (SqlConnection conn = new SqlConnection(Program.ConnectionString))
+        {
+            SqlCommand cmd = new SqlCommand("DELETE FROM " + zTableName + " WHERE " + zPrimaryKeyName + "=@Id", conn);
+            cmd.Parameters.AddWithValue("@Id", Convert.ToInt32(zPrimaryKeyValue));
+            conn.Open();
+            cmd.ExecuteNonQuery();
+        }
     }
 
     // False, and told, when the shown record was changed or deleted since it was read.

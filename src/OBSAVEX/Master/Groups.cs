@@ -297,13 +297,7 @@ namespace OBSAVEX.Master
                     case "Delete":
                         if (dtMain.Rows.Count > 0 && MessageBox.Show("Are you sure you want to delete this record?", "Confirm Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes && isRecordUpdated())
                         {
-                            using (SqlConnection conn = new SqlConnection(Program.ConnectionString))
-                            {
-                                SqlCommand cmd = new SqlCommand("DELETE FROM GSM_USER_Group_Master WHERE Group_Id=@Id", conn);
-                                cmd.Parameters.AddWithValue("@Id", Convert.ToInt32(zPrimaryKeyValue));
-                                conn.Open();
-                                cmd.ExecuteNonQuery();
-                            }
+                            DeleteRecord();
                             ELVAROSqlServerDALObj.InsertUserLog("Group " + Group_Name.SQLText + " Deleted");
                         }
 
