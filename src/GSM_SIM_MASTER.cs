@@ -1373,7 +1373,8 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
             }
         }
         // Mono raises Leave before a clicked button takes the focus: a press on Cancel is left to Cancel.
-        else if (!isFormKeyPressed && !(MouseButtons == MouseButtons.Left && btnCancel.ClientRectangle.Contains(btnCancel.PointToClient(MousePosition))))
+        // It also raises Leave while the form is activated as an MDI child, with SIM No still the active control.
+        else if (!isFormKeyPressed && ActiveControl != SIM_No && !(MouseButtons == MouseButtons.Left && btnCancel.ClientRectangle.Contains(btnCancel.PointToClient(MousePosition))))
         {
 
             if ((isAdding && !string.IsNullOrEmpty(SIM_No.SQLText) || isEditing) && isRecordExist("SIM_NO= '" + SIM_No.SQLText + "' AND GAteway_Id=" + GATEWAY_ID.SelectedValue))

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -76,6 +78,44 @@ namespace OBSAVEX.Tests
                 Assert.Contains("Are you sure you want to delete this record?", d.Texts);
                 Assert.Equal(0, dal.GetInteger("SELECT COUNT(*) FROM GSM_SIM_MASTER WHERE SIM_No = 1"));
                 AssertShown(f, "2", "12", "");
+            }
+        }
+
+        [Fact]
+        public void OpensFromTheMenuQuietlyAndTabbingOutOfABlankSimNoIsTold()
+        {
+            Program.isLogin = false;
+            using (var login = new Timer { Interval = 50 })
+            using (var d = new Dialogs())
+            using (var mdi = new MDIForm())
+            {
+                login.Tick += delegate
+                {
+                    Form l = null;
+                    foreach (Form x in Application.OpenForms) if (x is Login && x.Visible) l = x;
+                    if (l == null) return;
+                    l.Controls["txtUserName"].Text = l.Controls["txtPassword"].Text = "admin";
+                    ((Button)l.Controls["btnOK"]).PerformClick();
+                };
+                login.Start();
+                mdi.Show();
+                for (int i = 0; i < 2; i++)
+                {
+                    typeof(MDIForm).GetMethod("sIMMasterToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    Application.DoEvents();
+                    Form f = Array.Find(mdi.MdiChildren, c => c is GSM_SIM_MASTER);
+                    Assert.Empty(d.Texts);
+                    Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
+                    if (i == 1)
+                    {
+                        // A Tab key as the message loop hands it to the focused control (0x100: WM_KEYDOWN).
+                        Message tab = Message.Create(f.ActiveControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                        f.ActiveControl.PreProcessMessage(ref tab);
+                        Assert.Equal(new[] { "SIM No can not be left blank." }, d.Texts);
+                        Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
+                    }
+                    f.Close();
+                }
             }
         }
 
