@@ -91,11 +91,8 @@ namespace OBSAVEX.Tests
             {
                 login.Tick += delegate
                 {
-                    Form l = null;
-                    foreach (Form x in Application.OpenForms) if (x is Login && x.Visible) l = x;
-                    if (l == null) return;
-                    l.Controls["txtUserName"].Text = l.Controls["txtPassword"].Text = "admin";
-                    ((Button)l.Controls["btnOK"]).PerformClick();
+                    foreach (Form x in Application.OpenForms)
+                        if (x is Login && x.Visible) { StartupTests.TryLogin((Login)x, "admin", "admin"); return; }
                 };
                 login.Start();
                 mdi.Show();

@@ -18,7 +18,7 @@ namespace OBSAVEX.Tests
             return login;
         }
 
-        static void TryLogin(Login login, string user, string pwd)
+        internal static void TryLogin(Login login, string user, string pwd)
         {
             Type(login, "txtUserName", user); Type(login, "txtPassword", pwd);
             Click(login, "btnOK");
