@@ -141,8 +141,8 @@ public class AsteriskManager
 
         IPAddress[] addr = ipEntry.AddressList;
 
-        // Takes the last entry of the DNS answer; an empty list throws here.
-        return addr[addr.Length - 1].ToString();
+        // Takes the first IPv4 entry of the DNS answer, as the socket is IPv4; none throws here.
+        return Array.Find(addr, a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 
     }
     #endregion CONSTRUCTOR
@@ -197,10 +197,12 @@ public class AsteriskManager
                 AsteriskClientSocket.ReceiveTimeout = 10000;
                 AsteriskClientSocket.SendTimeout = 10000;
             }
+            else
+                AsteriskClientSocket = (Socket)htMySocket[IPAddress];
 
-            // Connect runs even when a connected socket was found; that call throws and the method
-            // then returns false with the error text.
-            AsteriskClientSocket.Connect(AsteriskIPAddress, AsteriskPortNo);
+            // A still-connected socket found in the table is reused as it is.
+            if (!AsteriskClientSocket.Connected)
+                AsteriskClientSocket.Connect(AsteriskIPAddress, AsteriskPortNo);
             sResponse = "Success";
             return true;
         }
@@ -313,10 +315,9 @@ public class AsteriskManager
                 recByte = AsteriskClientSocket.Receive(buffer);
                 String sResp = Encoding.ASCII.GetString(buffer, 0, recByte);
                 sResponse += sResp;
-                // Only the current chunk is tested, so the phrase split across two reads is
-                // missed; the loop then keeps reading until the peer closes or a receive times
-                // out.
-                if (Regex.Match(sResp, "Message: Authentication accepted", RegexOptions.IgnoreCase).Success)
+                // The whole reply so far is tested, so the phrase split across two reads is found;
+                // otherwise the loop keeps reading until the peer closes or a receive times out.
+                if (Regex.Match(sResponse, "Message: Authentication accepted", RegexOptions.IgnoreCase).Success)
                     return true;
             }
             while (recByte != 0);
@@ -375,16 +376,16 @@ public class AsteriskManager
             SendData("command: gsm show spans");
             SendData("");
             int recByte = 0;
+            // Each call counts only its own reply.
+            sReadData = "";
             do
             {
                 // Reading stops once a chunk of 44 bytes or more arrives or the peer closes.
                 recByte = AsteriskClientSocket.Receive(bulkBuffer);
-                // Appended to the public field, which is never cleared here, so spans from earlier
-                // calls are counted again.
                 sReadData += Encoding.ASCII.GetString(bulkBuffer, 0, recByte);
             } while (recByte > 0 && recByte < 44);
 
-            // Returns -1 when nothing at all has ever been read.
+            // Returns -1 when nothing was read.
             if (sReadData.Length > 0)
                 return Regex.Matches(sReadData, "GSM span").Count;
             else
@@ -434,21 +435,26 @@ public class AsteriskManager
     /// <param name="SIMNo">
     /// Default SIM number from which the SMS to be send.
     /// </param>
-    public void SendSMS(String SMS, String MobileNo, int SIMNo, String UniqueId)
+    /// <returns>
+    /// False when the request could not be sent.
+    /// </returns>
+    public bool SendSMS(String SMS, String MobileNo, int SIMNo, String UniqueId)
     {
         String sResponse = "";
         try
         {
             SendData("Action: smscommand");
-            // The text is wrapped in double quotes, so a quote inside the message ends the
-            // argument early.
-            SendData("command: gsm send sms " + SIMNo + " " + StripLineBreaks(MobileNo) + " \"" + StripLineBreaks(SMS) + "\" " + StripLineBreaks(UniqueId));
+            // The text is wrapped in double quotes; a backslash or quote inside it is escaped with a
+            // backslash, so it stays one argument.
+            SendData("command: gsm send sms " + SIMNo + " " + StripLineBreaks(MobileNo) + " \"" + StripLineBreaks(SMS).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\" " + StripLineBreaks(UniqueId));
             SendData("");
         }
         catch (Exception e)
         {
             sResponse = e.Message;
+            return false;
         }
+        return true;
     }
 
     private static String StripLineBreaks(String sValue)
@@ -485,8 +491,8 @@ public class AsteriskManager
                 recByte = AsteriskClientSocket.Receive(buffer);
                 sReceiveData += Encoding.ASCII.GetString(buffer, 0, recByte);
 
-                // Keeps reading until the reply holds a CR LF or the peer closes.
-                while (!sReceiveData.Contains(EOT) && recByte > 0)
+                // Keeps reading until the reply holds the blank line that ends it or the peer closes.
+                while (!sReceiveData.Contains(EOT + EOT) && recByte > 0)
                 {
                     recByte = AsteriskClientSocket.Receive(buffer);
                     sReceiveData += Encoding.ASCII.GetString(buffer, 0, recByte);
@@ -494,9 +500,8 @@ public class AsteriskManager
 
                 sResponse = sReceiveData;
 
-                // The id is put into the pattern as is, so regex characters in a caller's id
-                // change what matches.
-                if (Regex.Match(sResponse, "ActionID: " + sActionId, RegexOptions.IgnoreCase).Success)
+                // The id is escaped, so it matches as plain text.
+                if (Regex.Match(sResponse, "ActionID: " + Regex.Escape(sActionId), RegexOptions.IgnoreCase).Success)
                     return true;
                 else
                     return false;

@@ -85,7 +85,8 @@ public class ELVARODateTimePicker : UserControl
             // Empty input resets the picker to now, because DateTimePicker cannot hold an empty
             // value.
             if (value == "") dtpDate.Value = DateTime.Now;
-            else dtpDate.Value = Convert.ToDateTime(value); 
+            // The value is day/month/year, as the box shows it, whatever the culture.
+            else dtpDate.Value = DateTime.ParseExact(value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture); 
         }
     }
     

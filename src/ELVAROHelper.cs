@@ -96,12 +96,12 @@ public class ELVAROHelper
 
     public static string DateToStringDate(string date)
     {
-        // Expects "d/M/yyyy h:mm..." with a time part after the last space; eight characters or
-        // fewer gives " ".
+        // Expects "d/M/yyyy", any time part after a space is dropped; eight characters or fewer
+        // gives " ".
         if (date.Length <= 8)
             return " ";
 
-        date = date.Substring(0, date.LastIndexOf(" "));
+        date = date.Split(' ')[0];
         string[] parts = date.Split('/');
         if (parts.Length != 3)
             return " ";
@@ -431,7 +431,7 @@ public class ELVAROHelper
         string number = StringToDecimal(Value.Trim()).ToString();
         if (string.IsNullOrEmpty(number))
             return false;
-        if (number.Length > 10)
+        if (number.Length != 10)
             return false;
 
         string first = number.Substring(0, 1);
@@ -582,32 +582,43 @@ public class ELVAROHelper
     public static void GridViewToExcel(DataGridView dataGridView1, string fileName)
     {
         Excel._Application excelApp = new Excel.Application();
-        Excel._Workbook workbook = excelApp.Workbooks.Add(Type.Missing);
+        Excel._Workbook workbook = null;
         Excel._Worksheet worksheet = null;
-        excelApp.Visible = false;
-
-        // The sheet is replaced at once by ActiveSheet, which is then renamed.
-        worksheet = workbook.Sheets["Sheet1"];
-        worksheet = workbook.ActiveSheet;
-        worksheet.Name = "Report";
-
-        for (int col = 1; col < dataGridView1.Columns.Count + 1; col++)
+        try
         {
-            worksheet.Cells[1, col] = dataGridView1.Columns[col - 1].HeaderText;
-        }
+            workbook = excelApp.Workbooks.Add(Type.Missing);
+            excelApp.Visible = false;
 
-        for (int row = 0; row < dataGridView1.Rows.Count - (dataGridView1.AllowUserToAddRows ? 1 : 0); row++)
-        {
-            for (int col = 0; col < dataGridView1.Columns.Count; col++)
+            // The sheet is replaced at once by ActiveSheet, which is then renamed.
+            worksheet = workbook.Sheets["Sheet1"];
+            worksheet = workbook.ActiveSheet;
+            worksheet.Name = "Report";
+
+            for (int col = 1; col < dataGridView1.Columns.Count + 1; col++)
             {
-                // Null cell values throw here; the new-row line, when the grid has one, is skipped.
-                worksheet.Cells[row + 2, col + 1] = dataGridView1.Rows[row].Cells[col].Value.ToString();
+                worksheet.Cells[1, col] = dataGridView1.Columns[col - 1].HeaderText;
             }
-        }
 
-        workbook.SaveAs(fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-            Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-        // Quit is called with no COM release, so the Excel process may remain.
-        excelApp.Quit();
+            for (int row = 0; row < dataGridView1.Rows.Count - (dataGridView1.AllowUserToAddRows ? 1 : 0); row++)
+            {
+                for (int col = 0; col < dataGridView1.Columns.Count; col++)
+                {
+                    // A null cell value is written as empty text; the new-row line, when the grid has one, is skipped.
+                    worksheet.Cells[row + 2, col + 1] = Convert.ToString(dataGridView1.Rows[row].Cells[col].Value);
+                }
+            }
+
+            workbook.SaveAs(fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+        }
+        finally
+        {
+            // Excel quits and its objects are released however the export ends, so no Excel process
+            // remains.
+            excelApp.Quit();
+            foreach (object comObject in new object[] { worksheet, workbook, excelApp })
+                if (comObject != null && System.Runtime.InteropServices.Marshal.IsComObject(comObject))
+                    System.Runtime.InteropServices.Marshal.FinalReleaseComObject(comObject);
+        }
     }
 }

@@ -92,7 +92,7 @@ public class ELVAROSqlServerDAL
     {
         DataView dTempView = new DataView(dtPara);
         dTempView.Sort = Filed;
-        return dTempView.ToTable(true);
+        return dTempView.ToTable();
     }
 
     internal int insertPhoto(string sqlQuery, string s1, byte[] s2)

@@ -1218,19 +1218,19 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
 				}
 				else if (Search_In.SelectedValue.ToString() == "Checkbox" && Search_ForCombo.Visible == true)
 				{
-					if (Search_ForCombo.SelectedText == "NULL")
+					if (Search_ForCombo.Text == "NULL")
 					{
 						SQLCondition = SQLCondition + " AND " + zTableName + "." + SearchColumnName() + " IS NULL ";
 					}
-					if (Search_ForCombo.SelectedText == " NOT NULL")
+					if (Search_ForCombo.Text == "NOT NULL")
 					{
 						SQLCondition = SQLCondition + " AND " + zTableName + "." + SearchColumnName() + " IS NOT NULL ";
 					}
-					if (Search_ForCombo.SelectedText == "Yes")
+					if (Search_ForCombo.Text == "Yes")
 					{
 						SQLCondition = SQLCondition + " AND " + zTableName + "." + SearchColumnName() + " = 'True' ";
 					}
-					if (Search_ForCombo.SelectedText == "No")
+					if (Search_ForCombo.Text == "No")
 					{
 						SQLCondition = SQLCondition + " AND " + zTableName + "." + SearchColumnName() + " = 'False'";
 					}

@@ -142,9 +142,6 @@ public class VeltaNo : TextBox
             //Code to make All the Shortcuts KEYs as Upper
             if (zAllUpper)
                 e.KeyChar = Char.ToUpper(e.KeyChar);
-            // Code to allow new line feed
-            if (this.Multiline)
-                this.SelectionStart = this.SelectionStart + this.SelectionLength + 1;
         }
         else //if IsNumeric
         {

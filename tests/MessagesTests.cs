@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.IO.Packaging;
 using System.Net;
 using System.Net.Sockets;
@@ -45,14 +46,15 @@ namespace OBSAVEX.Tests
         [Fact]
         public void ComposeQueuesEachNumberOnTheChosenSim()
         {
-            ComposeSMS f = Compose("9876543210;8765432109");
+            ComposeSMS f = Compose("9876543210;8765432109;;9765432108");
+            Get<Button>(f, "button1").PerformClick(); // contacts, with an empty address book
             using (var d = new Dialogs())
             {
                 Get<Button>(f, "btnSendToOutbox").PerformClick();
-                Assert.Equal(new[] { "2 Messeges Sent." }, d.Texts);
+                Assert.Equal(new[] { "3 Messeges Sent." }, d.Texts);
             }
             DataTable dt = db.GetDataTable("SELECT Mobile_No,SIM_No,Send_Time,SMS_Content FROM GSM_outgoing ORDER BY Mobile_No");
-            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(3, dt.Rows.Count);
             foreach (DataRow r in dt.Rows)
             {
                 Assert.Equal(1, Convert.ToInt32(r["SIM_No"]));
@@ -77,6 +79,12 @@ namespace OBSAVEX.Tests
                 Get<Button>(f, "btnSendToOutbox").PerformClick();
                 Assert.Equal(new[] { "This is not a Mobile No.(12345)" }, d.Texts);
             }
+            Get<TextBox>(f, "Mobiles_Nos").Text = "98765";
+            using (var d = new Dialogs())
+            {
+                Get<Button>(f, "btnSendToOutbox").PerformClick();
+                Assert.Equal(new[] { "This is not a Mobile No.(98765)" }, d.Texts);
+            }
             Assert.Equal(0, db.GetInteger("SELECT COUNT(*) FROM GSM_outgoing"));
             f.Close();
         }
@@ -85,7 +93,7 @@ namespace OBSAVEX.Tests
         public void ReportsSearchesIncomingByDateAndExportsTheGrid()
         {
             Gateway();
-            foreach (string row in new[] { "'9800000001','01/05/2026 10:00','early'", "'9800000002','01/12/2026 09:15','first'", "'9800000003','01/15/2026 18:00','second'", "'9800000004','01/25/2026 10:00','late'" })
+            foreach (string row in new[] { "'9800000001','01/05/2026 10:00','early'", "'9800000002','01/12/2026 09:15','first'", "'9800000003','01/15/2026 18:00','second'", "'9800000005','01/20/2026 18:00','last day'", "'9800000004','01/25/2026 10:00','late'" })
                 db.RunSqlCommand("INSERT INTO GSM_Incomming (SIM_No,Sender_Mobile_No,Receive_Time,SMS_Content,Gateway_ID) VALUES (1," + row + ",1)");
             var f = new Reports();
             f.Show();
@@ -98,7 +106,7 @@ namespace OBSAVEX.Tests
                 Assert.Equal(new[] { "Date Required!" }, d.Texts);
             }
             from.MDYText = "01/10/2026";
-            Get<ELVARODateTimePicker>(f, "Date_To").MDYText = "01/20/2026";
+            Get<ELVARODateTimePicker>(f, "Date_To").zValue = "20/01/2026"; // day/month/year, as the box shows it
             using (var d = new Dialogs())
             {
                 Get<Button>(f, "btnSearch").PerformClick();
@@ -106,10 +114,11 @@ namespace OBSAVEX.Tests
             }
 
             Assert.Equal(4, grid.Columns.Count);
-            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(3, grid.Rows.Count);
             Assert.Equal("12/01/2026 09:15:00", grid.Rows[0].Cells["Time"].Value);
             Assert.Equal("9800000002", grid.Rows[0].Cells["Phone_No"].Value);
             Assert.Equal("second", grid.Rows[1].Cells["Message"].Value);
+            Assert.Equal("last day", grid.Rows[2].Cells["Message"].Value);
 
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
             ELVAROHelper.GridViewToExcel(grid, file);
@@ -120,6 +129,19 @@ namespace OBSAVEX.Tests
             File.Delete(file);
             foreach (string cell in new[] { "Serial No", "Time", "Phone No", "Message", "12/01/2026 09:15:00", "9800000002", "first", "second" })
                 Assert.Contains(">" + cell + "<", sheet);
+
+            // A grid with an empty cell exports too.
+            var plain = new DataGridView { AllowUserToAddRows = false };
+            plain.Columns.Add("A", "A");
+            plain.Rows.Add(new object[] { null });
+            ELVAROHelper.GridViewToExcel(plain, file);
+            Assert.True(File.Exists(file));
+            File.Delete(file);
+
+            db.RunSqlCommand("INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) VALUES ('9800000006',1,'01/20/2026 18:00','sent last day',1,1,0)");
+            Get<RadioButton>(f, "rbOutgoing").Checked = true;
+            Get<Button>(f, "btnSearch").PerformClick();
+            Assert.Equal("sent last day", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Message"].Value);
             f.Close();
         }
 

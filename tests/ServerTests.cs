@@ -105,12 +105,19 @@ namespace OBSAVEX.Tests
                 // leaves the reader above idle that long.
                 AsteriskManager wrong = new AsteriskManager();
                 Assert.True(wrong.ConnectToServer("127.0.0.1", port.ToString(), out str));
+                Assert.True(wrong.ConnectToServer("127.0.0.1", port.ToString(), out str)); // reuses the connected socket
                 Assert.False(wrong.AuthenticateLogin("admin", "wrong", out str));
                 for (int i = 0; i < 3; i++)
                 {
                     gw.CheckConnectionUsingThread();
                     Assert.True(gw.IsWorking);
                 }
+                // A second port count reads the same; a send on a socket that can't send is told.
+                AsteriskManager ports = new AsteriskManager("127.0.0.1", port.ToString(), "admin", "secret", out str);
+                Assert.Equal(2, ports.CheckNoOfPort());
+                Assert.Equal(2, ports.CheckNoOfPort());
+                ports.AsteriskClientSocket.Shutdown(SocketShutdown.Send);
+                Assert.False(ports.SendSMS("Hi", "9876543210", 2, "1"));
                 ListBox lines = status.Controls.OfType<ListBox>().Single();
                 Until(() => lines.Items.Cast<string>().Count(l => l.Contains("Response Success :127.0.0.1")) >= 3, "ping lines in the status window");
                 Assert.DoesNotContain(lines.Items.Cast<string>(), l => l.Contains("disconnected"));
@@ -131,22 +138,27 @@ namespace OBSAVEX.Tests
                 string str;
                 Connect("secret", false, out str);
                 Type("1 +4411 Hello there");
-                Type("1 +4422 Part one|part two");
+                Type("1 +4422 Part ID one|part two");
                 Type("2 +4433 No reply");
                 Until(() => dal.GetInteger("SELECT COUNT(*) FROM GSM_Incomming WHERE Sender_Mobile_No='+4433'") == 1, "the third message");
                 DataTable dt = dal.GetDataTable("SELECT SIM_No,Sender_Mobile_No,SMS_Content,Gateway_ID FROM GSM_Incomming ORDER BY GSM_Incomming_ID");
-                Assert.Equal(new[] { "1 +4411 Hello there 1", "1 +4422 Part one part two 1", "2 +4433 No reply 1" },
+                Assert.Equal(new[] { "1 +4411 Hello there 1", "1 +4422 Part ID one part two 1", "2 +4433 No reply 1" },
                     dt.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
-                Assert.Equal(new[] { "Hello there", "Part one part two", "No reply" }, Program.dtIncomming.Rows.Cast<DataRow>().Select(r => (string)r["SMS_Content"]));
+                Assert.Equal(new[] { "Hello there", "Part ID one part two", "No reply" }, Program.dtIncomming.Rows.Cast<DataRow>().Select(r => (string)r["SMS_Content"]));
                 DataGridView grid = inbox.Controls.OfType<DataGridView>().Single();
                 Until(() => grid.Rows.Count == 3, "three rows in the Inbox");
                 using (Dialogs d = new Dialogs())
                 {
                     typeof(IncommingMsgForm).GetMethod("dataGridView1_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(inbox, new object[] { grid, new DataGridViewCellEventArgs(3, 1) });
-                    Assert.Equal(new[] { "SMS Time:" + Program.dtIncomming.Rows[1]["Receive_Time"] + Environment.NewLine + "Phone No:+4422" + Environment.NewLine + "Message :Part one part two" }, d.Texts);
+                    Assert.Equal(new[] { "SMS Time:" + Program.dtIncomming.Rows[1]["Receive_Time"] + Environment.NewLine + "Phone No:+4422" + Environment.NewLine + "Message :Part ID one part two" }, d.Texts);
                 }
                 dt = dal.GetDataTable("SELECT Mobile_No,SIM_No,SMS_Content,Status,No_of_Retry,Queue_Status FROM GSM_outgoing ORDER BY GSM_Outgoing_Id");
                 Assert.Equal(new[] { "+4411 1 Thanks False 0 0", "+4422 1 Thanks False 0 0" }, dt.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+
+                // Nine parts of a thousand characters arrive over several reads, one part split between two.
+                string[] parts = Enumerable.Range(0, 9).Select(p => new string((char)('a' + p), 1000)).ToArray();
+                Type("2 +4477 " + string.Join("|", parts));
+                Until(() => dal.GetString("SELECT SMS_Content FROM GSM_Incomming WHERE Sender_Mobile_No='+4477'") == string.Join(" ", parts), "all parts of the long message");
             }
         }
 
@@ -155,6 +167,7 @@ namespace OBSAVEX.Tests
         {
             string str;
             MDIForm.ConnectToMultipleGateWay gw = Connect("secret", false, out str);
+            new MDIForm.ConnectToMultipleGateWay("127.0.0.2", "GW2", port, "admin", "secret", false, 3, 1, 2, 3, 3); // a gateway with its own SIM count
             using (SIM_Status form = new SIM_Status())
             {
                 form.Show();
@@ -179,7 +192,7 @@ namespace OBSAVEX.Tests
             // As MDIForm_Load loads the SIMs of a registered program.
             Program.dtSIMStatus = dal.GetDataTable("SELECT Serial_No,SIM_NO,''Status,GateWay_NAME GateWay,SIM_DESC FROM GSM_SIM_MASTER JOIN GSM_GATEWAY_MASTER ON GSM_SIM_MASTER.GATEWAY_ID=GSM_GATEWAY_MASTER.GATEWAY_ID WHERE Active_Gateway=1 AND SERIAL_NO<=2");
             Program.dtSIMStatus.Columns.Add("Signal", typeof(Image));
-            dal.RunSqlCommand("INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) VALUES ('+4455',1,GETDATE(),'Hi there',0,0,0)");
+            dal.RunSqlCommand("INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) VALUES ('+4455',1,GETDATE(),'Hi \"there\"',0,0,0)");
             using (MDIForm mdi = new MDIForm())
             {
                 Action call = () => typeof(MDIForm).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
@@ -192,7 +205,7 @@ namespace OBSAVEX.Tests
 
                 Program.No_of_Register_port = 2;
                 call();
-                Until(() => Out("SMS out: id 1, span 2 (port 1), to +4455: \"Hi there\""), "the message sent");
+                Until(() => Out("SMS out: id 1, span 2 (port 1), to +4455: \"Hi \"there\"\""), "the message sent");
                 Until(() => dal.GetInteger("SELECT COUNT(*) FROM GSM_outgoing WHERE Status=1 AND Queue_Status=0 AND No_of_Retry=1") == 1, "the delivery recorded");
                 Until(() => Program.dtOutgoing.Rows[0]["Status"].ToString() == "Yes", "delivered in the Outbox");
 

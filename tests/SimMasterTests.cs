@@ -52,7 +52,13 @@ namespace OBSAVEX.Tests
             {
                 f.Show();
                 Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
-                Enter(f, "1", "1", "11", "Thanks");
+                Enter(f, "1", "1", "11", "Thnks");
+                // An 'a' typed between "Th" and "nks" of the multiline reply (0x102: WM_CHAR).
+                VeltaNo reply = C<VeltaNo>(f, "Auto_Reply_SMS");
+                reply.Select(2, 0);
+                Message key = Message.Create(reply.Handle, 0x102, (IntPtr)'a', IntPtr.Zero);
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reply, new object[] { key });
+                Assert.Equal("Thanks", reply.Text);
                 Click(f, "btnSave");
                 Enter(f, "2", "2", "12", "");
                 Click(f, "btnSave");
@@ -113,6 +119,23 @@ namespace OBSAVEX.Tests
                     }
                     f.Close();
                 }
+            }
+        }
+
+        [Fact]
+        public void WindowsDalSkipsUnboundLabelsAndTakesAnUnselectedComboAsBlank()
+        {
+            using (var f = new GSM_SIM_MASTER())
+            {
+                f.Show();
+                var label = new ELVAROLabelType2 { Text = "SIM No" };
+                f.Controls.Add(label);
+                var dt = new System.Data.DataTable();
+                dt.Rows.Add();
+                ZallaRio.ELVAROWindowsDAL.DisplayData(false, f, dt);
+                Assert.Equal("SIM No", label.Text);
+                f.Controls.Add(new ELVAROComboBox { zDataValueMember = "GATEWAY_ID", zDataValueMemberType = "N", zValueMember = "GATEWAY_ID" });
+                Assert.Equal("INSERT INTO GSM_SIM_MASTER ([GATEWAY_ID]) Values('')", ZallaRio.ELVAROWindowsDAL.GetSQLQuery(false, f, null));
             }
         }
 

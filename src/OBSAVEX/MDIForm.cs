@@ -53,7 +53,7 @@ namespace OBSAVEX
             public string readDataString = "";
             public string GetDataString = "";
             public static int No_Of_Retry = 0; ELVAROSqlServerDAL ObjELVAROSqlServerDAL = new ELVAROSqlServerDAL();
-            static int Total_SIM = 0;
+            int Total_SIM = 0;
             int Gateway_Id = 0;
             public int StartSimFrom = 0,EndSimTo = 0;
             public bool IsWorking = false;
@@ -119,10 +119,15 @@ namespace OBSAVEX
                 }
             }
 
-            public void SensSMS(string SMSContent, string MobileNo, int SIMNO, string GSMOUTGOINGID)
+            public bool SensSMS(string SMSContent, string MobileNo, int SIMNO, string GSMOUTGOINGID)
             {
-                ObjAsteriskManager.SendSMS(SMSContent, MobileNo, SIMNO, GSMOUTGOINGID);
+                if (!ObjAsteriskManager.SendSMS(SMSContent, MobileNo, SIMNO, GSMOUTGOINGID))
+                {
+                    msg("Time:" + DateTime.Now.ToString("HH:mm:ss") + ": SEND SMS failed; GSM_OUTGOING_ID :" + GSMOUTGOINGID);
+                    return false;
+                }
                 msg("Time:" + DateTime.Now.ToString("HH:mm:ss") + ": SEND SMS :" + SMSContent + ";Mobile No :" + MobileNo + "; SIM NO :" + (SIMNO - 1) + "; GSM_OUTGOING_ID :" + GSMOUTGOINGID);
+                return true;
             }
             
             public bool ConnectToGSMGateway(out string str)
@@ -133,14 +138,17 @@ namespace OBSAVEX
                     string ResponseMsg = "";
                     ObjAsteriskManager.ConnectToServer(out ResponseMsg, GATEWAY_IP);
                     msg("Time:" + DateTime.Now.ToString("HH:mm:ss") + ": " + ResponseMsg + " :" + GATEWAY_IP + ":" + GATEWAY_PORT);
-                    for (int j = 0; j < MDIForm.threadList.Count; j++)
+                    lock (MDIForm.threadList)
                     {
-                        Thread t = MDIForm.threadList[j];
-                        if (t.Name == GATEWAY_IP)
+                        for (int j = 0; j < MDIForm.threadList.Count; j++)
                         {
-                            t.Abort(); t.Join();
-                            MDIForm.threadList.RemoveAt(j);
-                            GC.Collect();
+                            Thread t = MDIForm.threadList[j];
+                            if (t.Name == GATEWAY_IP)
+                            {
+                                t.Abort(); t.Join();
+                                MDIForm.threadList.RemoveAt(j--);
+                                GC.Collect();
+                            }
                         }
                     }
                     if (ResponseMsg == "Success")
@@ -175,7 +183,8 @@ namespace OBSAVEX
                     thread1.IsBackground = true;
                     thread1.Name = GATEWAY_IP;
                     thread1.Start();
-                    MDIForm.threadList.Add(thread1);
+                    lock (MDIForm.threadList)
+                        MDIForm.threadList.Add(thread1);
                 }
                 catch (Exception e)
                 {
@@ -227,7 +236,6 @@ namespace OBSAVEX
                                         this.ManupulateFlag = false;
                                         ManuPulateData(StrMnpData);
                                         this.ManupulateFlag = true;
-                                        this.GetDataString = "";
                                     }
                                 }
                                 GC.Collect();
@@ -267,10 +275,14 @@ namespace OBSAVEX
                             if (SMS_ID != "" && Send_Status != "")
                             {
                                 ObjELVAROSqlServerDAL.RunSqlCommand("UPDATE GSM_outgoing SET  Queue_Status=0,status=" + (Send_Status.Trim() == "1" ? "1" : "0") + ",No_of_Retry=ISNULL(No_of_Retry,0)+1 WHERE GSM_Outgoing_Id=" + ELVAROHelper.StringToInt(SMS_ID));
-                                if (ELVAROHelper.FilterRecords(Program.dtOutgoing, "GSM_Outgoing_Id='" + SMS_ID.Replace("'", "''") + "'").Rows.Count > 0)
+                                // The shared tables are changed under their lock, as timer1_Tick changes them too.
+                                lock (Program.dtOutgoing)
                                 {
-                                    DataRow drOutGoingTemp = Program.dtOutgoing.Select("GSM_Outgoing_Id='" + SMS_ID.Replace("'", "''") + "'").FirstOrDefault<DataRow>();
-                                    drOutGoingTemp["status"] = (Send_Status.Trim() == "1" ? "Yes" : "No");
+                                    if (ELVAROHelper.FilterRecords(Program.dtOutgoing, "GSM_Outgoing_Id='" + SMS_ID.Replace("'", "''") + "'").Rows.Count > 0)
+                                    {
+                                        DataRow drOutGoingTemp = Program.dtOutgoing.Select("GSM_Outgoing_Id='" + SMS_ID.Replace("'", "''") + "'").FirstOrDefault<DataRow>();
+                                        drOutGoingTemp["status"] = (Send_Status.Trim() == "1" ? "Yes" : "No");
+                                    }
                                 }
                                 msg("Time:" + DateTime.Now.ToString("HH:mm:ss") + ": message delivery report :" + Send_Status + " For ID :" + SMS_ID);  
                             }
@@ -281,7 +293,7 @@ namespace OBSAVEX
                             string GsmSIM_NO = "", Sender = "", CurDate = "", index = "", GsmTotalIndex = "", content = "", SMSID = "";                           
                             for (int i2 = 0; split1.Length >= (i2 + 1); i2++)
                             {
-                                if (split1[i2].Contains("ID"))
+                                if (split1[i2].StartsWith("ID:"))
                                     SMSID = split1[i2].Substring(3);
                                 if (split1[i2].Contains("GsmSpan:"))
                                     GsmSIM_NO = split1[i2].Substring(8);
@@ -303,24 +315,27 @@ namespace OBSAVEX
                                     ObjELVAROSqlServerDAL.RunSqlCommand("IF EXISTS (SELECT SMS_ID FROM GSM_Incomming WHERE SMS_ID='" + SMSID.Replace("'", "''") + "' AND CONVERT(DATE,Receive_Time)=CONVERT(DATE,GETDATE())) UPDATE GSM_Incomming SET SMS_CONTENT=SMS_CONTENT+' " + HttpUtility.UrlDecode(content).Replace("'", "''") + "' WHERE SMS_ID='" + SMSID.Replace("'", "''") + "' AND CONVERT(DATE,Receive_Time)=CONVERT(DATE,GETDATE()) ELSE INSERT INTO GSM_Incomming(SIM_No,Sender_Mobile_No,Receive_Time,Index_No,Total_Index,SMS_Content,SMS_ID,Gateway_ID) VALUES('" + (ELVAROHelper.StringToInt(GsmSIM_NO.Trim()) - 1) + "','" + Sender.Trim().Replace("'", "''") + "','" + CurDate.Trim().Replace("'", "''") + "','" + index.Trim().Replace("'", "''") + "','" + GsmTotalIndex.Trim().Replace("'", "''") + "','" + HttpUtility.UrlDecode(content).Replace("'", "''") + "','" + SMSID.Replace("'", "''") + "','" + Gateway_Id + "')");
                                 else
                                     ObjELVAROSqlServerDAL.RunSqlCommand("INSERT INTO GSM_Incomming(SIM_No,Sender_Mobile_No,Receive_Time,Index_No,Total_Index,SMS_Content,Gateway_ID) VALUES('" + (ELVAROHelper.StringToInt(GsmSIM_NO.Trim()) - 1) + "','" + Sender.Trim().Replace("'", "''") + "','" + CurDate.Trim().Replace("'", "''") + "','" + index.Trim().Replace("'", "''") + "','" + GsmTotalIndex.Trim().Replace("'", "''") + "','" + HttpUtility.UrlDecode(content).Replace("'", "''") + "','" + Gateway_Id + "')");
-                                if (ELVAROHelper.FilterRecords(Program.dtIncomming, "SMS_ID='" + SMSID.Replace("'", "''") + "'").Rows.Count > 0 && SMSID != "" && ELVAROHelper.StringToInt(GsmTotalIndex) > 1)
+                                lock (Program.dtIncomming)
                                 {
-                                    DataRow drTemp = Program.dtIncomming.Select("SMS_ID='" + SMSID.Replace("'", "''") + "'").FirstOrDefault<DataRow>();
-                                    drTemp["SMS_Content"] = drTemp["SMS_Content"] + " " + HttpUtility.UrlDecode(content).Replace("'", "''");
-                                    Program.dtIncomming.AcceptChanges();
+                                    if (ELVAROHelper.FilterRecords(Program.dtIncomming, "SMS_ID='" + SMSID.Replace("'", "''") + "'").Rows.Count > 0 && SMSID != "" && ELVAROHelper.StringToInt(GsmTotalIndex) > 1)
+                                    {
+                                        DataRow drTemp = Program.dtIncomming.Select("SMS_ID='" + SMSID.Replace("'", "''") + "'").FirstOrDefault<DataRow>();
+                                        drTemp["SMS_Content"] = drTemp["SMS_Content"] + " " + HttpUtility.UrlDecode(content);
+                                        Program.dtIncomming.AcceptChanges();
+                                    }
+                                    else
+                                    {
+                                        DataRow drIncomming = Program.dtIncomming.NewRow();
+                                        drIncomming["SIM_No"] = (ELVAROHelper.StringToInt(GsmSIM_NO.Trim()) - 1);
+                                        drIncomming["Sender_Mobile_No"] = Sender;
+                                        drIncomming["Receive_Time"] = CurDate;
+                                        drIncomming["SMS_Content"] = HttpUtility.UrlDecode(content);
+                                        drIncomming["SMS_ID"] = SMSID;
+                                        drIncomming["GateWay"] = GATEWAY_Name;
+                                        Program.dtIncomming.Rows.Add(drIncomming);
+                                        Program.dtIncomming.AcceptChanges();
+                                    }
                                 }
-                                else
-                                {
-                                    DataRow drIncomming = Program.dtIncomming.NewRow();
-                                    drIncomming["SIM_No"] = (ELVAROHelper.StringToInt(GsmSIM_NO.Trim()) - 1);
-                                    drIncomming["Sender_Mobile_No"] = Sender;
-                                    drIncomming["Receive_Time"] = CurDate;
-                                    drIncomming["SMS_Content"] = HttpUtility.UrlDecode(content).Replace("'", "''");
-                                    drIncomming["SMS_ID"] = SMSID;
-                                    drIncomming["GateWay"] = GATEWAY_Name;
-                                    Program.dtIncomming.Rows.Add(drIncomming);
-                                    Program.dtIncomming.AcceptChanges();
-                                }                               
                                 // The SIM's auto reply goes back once per message: with its first part.
                                 if (ELVAROHelper.StringToInt(index.Trim()) <= 1)
                                     QueueAutoReply(Sender.Trim(), ELVAROHelper.StringToInt(GsmSIM_NO.Trim()) - 1);
@@ -612,10 +627,17 @@ namespace OBSAVEX
                                     { 
                                         //Assign Send Sim Back to Sim Gateway
                                         SIM_NO_Temp = (SIM_NO_Temp + 1) - lstConnectToMultipleGateWay[i].StartSimFrom;
-                                        MDIForm.lstConnectToMultipleGateWay[i].SensSMS(Program.No_of_Register_port == 0 ? dtSendSMS.Rows[MyDtRows]["SMS_CONTENT"].ToString() + "Sent via ELVARO-SMS" : dtSendSMS.Rows[MyDtRows]["SMS_CONTENT"].ToString(), dtSendSMS.Rows[MyDtRows]["MOBILE_NO"].ToString(), SIM_NO_Temp + 1, dtSendSMS.Rows[MyDtRows]["GSM_OUTGOING_ID"].ToString());
-                                        dtRow["GateWay"] = lstConnectToMultipleGateWay[i].GATEWAY_Name;
-                                        Program.dtOutgoing.Rows.Add(dtRow); Program.dtOutgoing.AcceptChanges();
-                                        dtRow["SIM_NO"] = SIM_NO_Temp; 
+                                        if (MDIForm.lstConnectToMultipleGateWay[i].SensSMS(Program.No_of_Register_port == 0 ? dtSendSMS.Rows[MyDtRows]["SMS_CONTENT"].ToString() + "Sent via ELVARO-SMS" : dtSendSMS.Rows[MyDtRows]["SMS_CONTENT"].ToString(), dtSendSMS.Rows[MyDtRows]["MOBILE_NO"].ToString(), SIM_NO_Temp + 1, dtSendSMS.Rows[MyDtRows]["GSM_OUTGOING_ID"].ToString()))
+                                        {
+                                            dtRow["GateWay"] = lstConnectToMultipleGateWay[i].GATEWAY_Name;
+                                            lock (Program.dtOutgoing)
+                                            {
+                                                Program.dtOutgoing.Rows.Add(dtRow); Program.dtOutgoing.AcceptChanges();
+                                                dtRow["SIM_NO"] = SIM_NO_Temp;
+                                            }
+                                        }
+                                        else //Not sent: queued again for the next tick
+                                            ObjELVAROSqlServerDAL.RunSqlCommand("Update GSM_OUTGOING SET Queue_Status=0 WHERE GSM_OUTGOING_ID=" + dtSendSMS.Rows[MyDtRows]["GSM_OUTGOING_ID"].ToString());
                                     }
                                     else //Update Queue Status to zero so that we can send SMS through different gateway
                                     {
@@ -626,15 +648,22 @@ namespace OBSAVEX
                         }
                     }
                 }
-                if (Program.dtIncomming.Rows.Count > 50)
+                // The tables keep the latest 50 rows: the oldest, first, go.
+                lock (Program.dtIncomming)
                 {
-                    Program.dtIncomming.Rows.RemoveAt(50);
-                    Program.dtIncomming.AcceptChanges();
+                    while (Program.dtIncomming.Rows.Count > 50)
+                    {
+                        Program.dtIncomming.Rows.RemoveAt(0);
+                        Program.dtIncomming.AcceptChanges();
+                    }
                 }
-                if(Program.dtOutgoing.Rows.Count>50)
+                lock (Program.dtOutgoing)
                 {
-                    Program.dtOutgoing.Rows.RemoveAt(50);
-                    Program.dtOutgoing.AcceptChanges();
+                    while (Program.dtOutgoing.Rows.Count > 50)
+                    {
+                        Program.dtOutgoing.Rows.RemoveAt(0);
+                        Program.dtOutgoing.AcceptChanges();
+                    }
                 }
                 this.timer1.Enabled = true;
             }

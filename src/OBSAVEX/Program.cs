@@ -83,6 +83,8 @@ namespace OBSAVEX
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MDIForm());
+                // The mutex stays alive, and so held open, while the program runs.
+                GC.KeepAlive(mutex);
             }
             
         }

@@ -29,6 +29,7 @@ namespace OBSAVEX
             if (string.IsNullOrEmpty(sServer))
             {
                 sError = "Invalid setting!!Database server name is blank.";
+                rKey.Close();
                 return string.Empty;
             }
             else
@@ -39,6 +40,7 @@ namespace OBSAVEX
             if (string.IsNullOrEmpty(sUserId))
             {
                 sError = "Invalid setting!!User id is blank.";
+                rKey.Close();
                 return string.Empty;
             }
             else
@@ -49,6 +51,7 @@ namespace OBSAVEX
             if (string.IsNullOrEmpty(sPassword))
             {
                 sError = "Invalid setting!!Password is blank.";
+                rKey.Close();
                 return string.Empty;
             }
             else
@@ -59,6 +62,7 @@ namespace OBSAVEX
             if (string.IsNullOrEmpty(sDB))
             {
                 sError = "Invalid setting!!Database name is blank.";
+                rKey.Close();
                 return string.Empty;
             }
             else
@@ -84,6 +88,7 @@ namespace OBSAVEX
             if (string.IsNullOrEmpty(sTable_Name))
             {
                 sError = "Invalid setting!!Table name is blank.";
+                rKey.Close();
                 return string.Empty;
             }
             else
@@ -109,6 +114,7 @@ namespace OBSAVEX
                 // The decoded value must be exactly "Yes", which is case-sensitive.
                 if (EncryptString((string)rKey.GetValue("Data_Datewise")) == "Yes")
                 {
+                    rKey.Close();
                     return true;
                 }
             }

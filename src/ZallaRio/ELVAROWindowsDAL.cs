@@ -53,11 +53,11 @@ namespace ZallaRio
                         zDataValueMemberType = cc.zDataValueMemberType;
 
                         // Falls back to the text only when no value member is set and nothing is
-                        // selected.
+                        // selected; with a value member and nothing selected the value is blank.
                         if (string.IsNullOrEmpty(cc.zValueMember) && cc.SelectedValue == null)
                             value = cc.Text.ToString().Trim();
                         else
-                            value = cc.SelectedValue.ToString().Trim();
+                            value = Convert.ToString(cc.SelectedValue).Trim();
                     }
                     else if (c is ELVARODateTimePicker)
                     {
@@ -136,6 +136,9 @@ namespace ZallaRio
                     else if (c is ELVAROLabel)
                     {
                         ELVAROLabel sl = (ELVAROLabel)c;
+                        // A caption label with no column keeps its text, as GetSQLQuery skips it.
+                        if (String.IsNullOrEmpty(sl.zDataValueMember))
+                            continue;
                         if (isClearMode)
                             sl.Text = "";
                         else

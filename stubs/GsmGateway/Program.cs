@@ -110,18 +110,16 @@ namespace GsmGateway
             int id = Interlocked.Increment(ref lastSmsId);
             string recvTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
-            // The program reads every line that contains "ID" as the ID, so the ID line comes last:
-            // a sender or text that holds "ID" is then overwritten by the real one.
             StringBuilder events = new StringBuilder();
             for (int i = 0; i < parts.Length; i++)
                 events.Append("Event: ReceivedSMS\r\n" +
+                              "ID:" + id + "\r\n" +
                               "GsmSpan:" + (port + 1) + "\r\n" +
                               "Sender:" + sender + "\r\n" +
                               "Recvtime:" + recvTime + "\r\n" +
                               "Index:" + (i + 1) + "\r\n" +
                               "Total:" + parts.Length + "\r\n" +
-                              "Content:" + Uri.EscapeDataString(parts[i]) + "\r\n" +
-                              "ID:" + id + "\r\n\r\n");
+                              "Content:" + Uri.EscapeDataString(parts[i]) + "\r\n\r\n");
 
             int delivered = 0;
             lock (clients)
@@ -224,17 +222,17 @@ namespace GsmGateway
             }
 
             // Command output lines end in '\n' alone, so the whole reply stays one block up to its
-            // closing CR LF CR LF.
+            // closing CR LF CR LF. In the quoted text of an SMS, a backslash escapes the next character.
             string RunCommand(string command, string id)
             {
-                Match m = Regex.Match(command, "^gsm send sms (\\S+) (\\S+) \"(.*)\" (\\S+)\\s*$", RegexOptions.IgnoreCase);
+                Match m = Regex.Match(command, "^gsm send sms (\\S+) (\\S+) \"((?:[^\"\\\\]|\\\\.)*)\" (\\S+)\\s*$", RegexOptions.IgnoreCase);
                 if (m.Success)
                 {
                     int span;
                     int.TryParse(m.Groups[1].Value, out span);
                     int status = IsSimPort(span - 1) ? 1 : 0;
                     Console.WriteLine("SMS out: id " + m.Groups[4].Value + ", span " + m.Groups[1].Value + (status == 1 ? " (port " + (span - 1) + ")" : " (no such port)") +
-                                      ", to " + m.Groups[2].Value + ": \"" + m.Groups[3].Value + "\"");
+                                      ", to " + m.Groups[2].Value + ": \"" + Regex.Replace(m.Groups[3].Value, "\\\\(.)", "$1") + "\"");
                     return "Response: Follows\r\n" + id +
                            (status == 1 ? "SMS to " + m.Groups[2].Value + " sent on span " + span + "\n" : "No SIM on span " + m.Groups[1].Value + "\n") +
                            "--END COMMAND--\r\n\r\n" +

@@ -19,7 +19,7 @@ namespace OBSAVEX.Master
         private void textBox2_TextChanged(object sender, EventArgs e)
         {
             MessageCharacter.Text = sMessages.Text.Length + " Used";
-            NoOfMsgs.Text = "(" + (sMessages.Text.Length / 160 + 1) + " SMS)";
+            NoOfMsgs.Text = "(" + ((sMessages.Text.Length + 159) / 160) + " SMS)";
         }
                
         private void btnSendToOutbox_Click(object sender, EventArgs e)
@@ -50,8 +50,11 @@ namespace OBSAVEX.Master
                     if (Mobiles_Nos.Text.Contains(";"))
                     {
                         string[] arr_Mobiles_No = Mobiles_Nos.Text.Split(';');
-                        for (int k = 0; ((arr_Mobiles_No.Length > k) && (arr_Mobiles_No[k] != "")); k++)
+                        for (int k = 0; arr_Mobiles_No.Length > k; k++)
                         {
+                            // An empty entry, as between two semicolons or after the last one, is skipped.
+                            if (arr_Mobiles_No[k] == "")
+                                continue;
                             if (ddlSIM_No.SelectedIndex > 0)
                             {
                                 i = Convert.ToInt32(ddlSIM_No.SelectedValue);
@@ -59,7 +62,7 @@ namespace OBSAVEX.Master
                             else
                             {
                                 DataTable dtTemp = ObjELVAROSqlServerDAL.GetDataTable(@"SELECT CONVERT(VARCHAR(3),SERIAL_NO) SERIAL_NO,SERIAL_NO SERIAL_NO1 FROM GSM_SIM_MASTER GSM JOIN GSM_GATEWAY_MASTER GGM ON GSM.Gateway_Id=GGM.GATEWAY_ID WHERE Active_Gateway=1 AND GSM.SERIAL_NO <=" + ((Program.No_of_Register_port == 0) ? 1 : (Program.No_of_Register_port)) + "  ORDER BY Serial_No");
-                                i = Convert.ToInt32(dtTemp.Rows[j - 1]["SERIAL_NO"].ToString());
+                                i = dtTemp.Rows.Count == 0 ? 0 : Convert.ToInt32(dtTemp.Rows[j - 1]["SERIAL_NO"].ToString());
                                 if (j == dtTemp.Rows.Count)
                                     j = 1;
                                 else
@@ -124,7 +127,7 @@ namespace OBSAVEX.Master
 
                 if (Group_ID.SelectedIndex > 0)
                 {
-                    if (ObjELVAROSqlServerDAL.GetInteger("SELECT COUNT(*) FROM GSM_Address_Book") > 0)
+                    if (ObjELVAROSqlServerDAL.GetInteger("SELECT COUNT(*) FROM GSM_Address_Book WHERE Group_id=" + ELVAROHelper.StringToInt(Convert.ToString(this.Group_ID.SelectedValue))) > 0)
                     {
 
                         Query = "";
@@ -164,7 +167,7 @@ namespace OBSAVEX.Master
                                 for (int k = 0; dt.Rows.Count > k; k++)
                                 {
 
-                                    Query = "INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) values('" + dt.Rows[k]["Mobile_1"].ToString().Replace("'", "''") + "'," + dts.Rows[j - 1]["SERIAL_NO"].ToString() + ",'" + ELVAROHelper.ConvertMdy(this.Shedule_Time.Text) + "','" + sMessages.Text.Trim().Replace("'", "''") + "',0,0,0)";
+                                    Query = "INSERT INTO GSM_outgoing (Mobile_No,SIM_No,Send_Time,SMS_Content,Status,No_of_Retry,Queue_Status) values('" + dt.Rows[k]["Mobile_1"].ToString().Replace("'", "''") + "'," + (dts.Rows.Count == 0 ? "0" : dts.Rows[j - 1]["SERIAL_NO"].ToString()) + ",'" + ELVAROHelper.ConvertMdy(this.Shedule_Time.Text) + "','" + sMessages.Text.Trim().Replace("'", "''") + "',0,0,0)";
                                     Send_Count = Send_Count + ObjELVAROSqlServerDAL.RunSqlCommand(Query);
 
                                     if (j == dts.Rows.Count)
@@ -263,7 +266,9 @@ namespace OBSAVEX.Master
         private void button1_Click(object sender, EventArgs e)
         {
             GetMobileNo.Visible = !GetMobileNo.Visible;
-            GetMobileNo.SelectedIndex = 0;
+            // The list is empty, and unbound, when the address book is.
+            if (GetMobileNo.Items.Count > 0)
+                GetMobileNo.SelectedIndex = 0;
             GetMobileNo.Focus();
         }
         

@@ -39,7 +39,8 @@ namespace OBSAVEX.Master
             DataTable copy;
             try
             {
-                copy = Program.dtIncomming.Copy();
+                lock (Program.dtIncomming)
+                    copy = Program.dtIncomming.Copy();
             }
             catch (Exception)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace OBSAVEX.Master
@@ -55,13 +56,14 @@ namespace OBSAVEX.Master
                 }
               
                 string strDateFrom = Date_From.MDYText.Replace("'", "''");
-                string strDateTo = Date_To.MDYText.Replace("'", "''");
+                // The to-date takes in its whole day: times before the next day's midnight.
+                string strDateTo = Date_To.MDYText == "" ? "" : Convert.ToDateTime(Date_To.MDYText, CultureInfo.InvariantCulture).AddDays(1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 
                 if (rbIncomming.Checked)
                 {
                     if (Date_From.MDYText != "" && Date_To.MDYText != "")
                     {
-                        strCondition += " AND Receive_Time >='" + strDateFrom + "' AND Receive_Time<='" + strDateTo + "'";
+                        strCondition += " AND Receive_Time >='" + strDateFrom + "' AND Receive_Time<'" + strDateTo + "'";
                     }
                     else if (Date_From.MDYText != "")
                     {
@@ -69,7 +71,7 @@ namespace OBSAVEX.Master
                     }
                     else if (Date_To.MDYText != "")
                     {
-                        strCondition += " AND Receive_Time <='" + strDateTo + "'";
+                        strCondition += " AND Receive_Time <'" + strDateTo + "'";
                     }
                     if (MOBILE_NO.Text != "")
                         strCondition += " AND Sender_Mobile_No LIKE'%" + MOBILE_NO.Text.Replace("'", "''") + "%'";
@@ -85,7 +87,7 @@ namespace OBSAVEX.Master
                 {
                     if (Date_From.MDYText != "" && Date_To.MDYText != "")
                     {
-                        strCondition += " AND Send_Time >='" + strDateFrom + "' AND Send_Time<='" + strDateTo + "'";
+                        strCondition += " AND Send_Time >='" + strDateFrom + "' AND Send_Time<'" + strDateTo + "'";
                     }
                     else if (Date_From.MDYText != "")
                     {
@@ -93,7 +95,7 @@ namespace OBSAVEX.Master
                     }
                     else if (Date_To.MDYText != "")
                     {
-                        strCondition += " AND Send_Time <='" + strDateTo + "'";
+                        strCondition += " AND Send_Time <'" + strDateTo + "'";
                     }
                     if (MOBILE_NO.Text != "")
                         strCondition += " AND MOBILE_NO LIKE'%" + MOBILE_NO.Text.Replace("'", "''") + "%'";
@@ -109,10 +111,10 @@ namespace OBSAVEX.Master
                 {
                     if (dataGridView1.Rows.Count > 0)
                     {
+                        saveFileDialog1.OverwritePrompt = true;
                         if (saveFileDialog1.ShowDialog() != DialogResult.Cancel)
                         {
-                            saveFileDialog1.OverwritePrompt = true;
-                            ELVAROHelper.GridViewToExcel(dataGridView1, saveFileDialog1.FileName + ".xlsx");
+                            ELVAROHelper.GridViewToExcel(dataGridView1, saveFileDialog1.FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".xlsx");
                         }
                         return;
                     }
