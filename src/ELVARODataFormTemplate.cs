@@ -129,7 +129,7 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
     // The column a control is bound to; null for controls that can't be bound.
     private static string MemberOf(Control c)
     {
-        if (c is VeltaNo) return ((VeltaNo)c).zDataValueMember;
+        if (c is ELVAROTextBox) return ((ELVAROTextBox)c).zDataValueMember;
         if (c is ELVAROComboBox) return ((ELVAROComboBox)c).zDataValueMember;
         if (c is ELVARODateTimePicker) return ((ELVARODateTimePicker)c).zDataValueMember;
         if (c is ELVAROCheckBox) return ((ELVAROCheckBox)c).zDataValueMember;
@@ -146,7 +146,7 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
                 continue;
             object value = dtMain.Rows[0][MemberOf(c)];
             string text = value == DBNull.Value ? "" : value.ToString();
-            if (c is VeltaNo)
+            if (c is ELVAROTextBox)
                 c.Text = text;
             else if (c is ELVAROComboBox)
                 SelectValue((ELVAROComboBox)c, text);
@@ -181,7 +181,7 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
     {
         foreach (Control c in BoundControls(this))
         {
-            if (c is VeltaNo)
+            if (c is ELVAROTextBox)
                 c.Text = "";
             else if (c is ELVAROComboBox)
                 ((ELVAROComboBox)c).SelectedIndex = ((ELVAROComboBox)c).Items.Count > 0 ? 0 : -1;
@@ -254,7 +254,7 @@ public class ELVARODataFormTemplate : ZallaRio.ELVARODataFormDialog
         dt.Columns.Add("ControlType");
         foreach (Control c in BoundControls(form))
         {
-            string type = c is VeltaNo ? (((VeltaNo)c).zIsNumeric ? "TextboxNumeric" : "Textbox")
+            string type = c is ELVAROTextBox ? (((ELVAROTextBox)c).zIsNumeric ? "TextboxNumeric" : "Textbox")
                 : c is ELVAROComboBox ? "Combobox"
                 : c is ELVARODateTimePicker ? "Datetime" : "Checkbox";
             dt.Rows.Add(MemberOf(c).Replace("_", " "), type);

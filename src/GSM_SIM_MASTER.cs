@@ -13,7 +13,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
     private System.Windows.Forms.Label label3;
     private System.Windows.Forms.Label label4;
     private System.Windows.Forms.Button btnFindNext;
-    private VeltaNo Search_For;
+    private ELVAROTextBox Search_For;
     private ELVAROComboBox Search_Condition;
     private ELVAROComboBox Search_In;
     private System.Windows.Forms.Button btnFindCancel;
@@ -29,7 +29,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
     private System.Windows.Forms.Button btnLast;
     private System.Windows.Forms.Button btnSearch;
     private System.Windows.Forms.Panel panel1;
-    private VeltaNo SIM_No;
+    private ELVAROTextBox SIM_No;
     private ELVAROLabelType2 ELVAROLabelType23;
     private ELVAROLabelType2 UniqueId;
     private System.Windows.Forms.Panel pnlCmdButtons;
@@ -37,14 +37,14 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
     private ELVARODateTimePicker Search_For_DTP;
     private ELVAROLabelType2 elvaroLabelType22;
     private ELVAROLabelType2 elvaroLabelType25;
-    private VeltaNo Serial_No;
+    private ELVAROTextBox Serial_No;
     private ELVAROComboBox GATEWAY_ID;
     private ToolTip toolTip1;
-    private VeltaNo SIM_DESC;
+    private ELVAROTextBox SIM_DESC;
     private ELVAROLabelType2 SIMDESC;
     private ELVAROLabelType2 elvaroLabelType21;
-    private VeltaNo Auto_Reply_SMS;
-    private VeltaNo SMS_API;
+    private ELVAROTextBox Auto_Reply_SMS;
+    private ELVAROTextBox SMS_API;
     private ELVAROLabelType2 elvaroLabelType24;
 
     private System.ComponentModel.IContainer components = null;
@@ -67,17 +67,17 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         this.components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GSM_SIM_MASTER));
         this.panel1 = new System.Windows.Forms.Panel();
-        this.SMS_API = new VeltaNo();
+        this.SMS_API = new ELVAROTextBox();
         this.elvaroLabelType24 = new ELVAROLabelType2();
         this.elvaroLabelType21 = new ELVAROLabelType2();
-        this.Auto_Reply_SMS = new VeltaNo();
-        this.SIM_DESC = new VeltaNo();
+        this.Auto_Reply_SMS = new ELVAROTextBox();
+        this.SIM_DESC = new ELVAROTextBox();
         this.SIMDESC = new ELVAROLabelType2();
         this.GATEWAY_ID = new ELVAROComboBox();
         this.elvaroLabelType25 = new ELVAROLabelType2();
-        this.Serial_No = new VeltaNo();
+        this.Serial_No = new ELVAROTextBox();
         this.elvaroLabelType22 = new ELVAROLabelType2();
-        this.SIM_No = new VeltaNo();
+        this.SIM_No = new ELVAROTextBox();
         this.ELVAROLabelType23 = new ELVAROLabelType2();
         this.UniqueId = new ELVAROLabelType2();
         this.pnlSearch = new System.Windows.Forms.Panel();
@@ -92,7 +92,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         this.btnFind = new System.Windows.Forms.Button();
         this.Search_ForCombo = new ELVAROComboBox();
         this.Search_For_DTP = new ELVARODateTimePicker();
-        this.Search_For = new VeltaNo();
+        this.Search_For = new ELVAROTextBox();
         this.pnlCmdButtons = new System.Windows.Forms.Panel();
         this.btnSearch = new System.Windows.Forms.Button();
         this.btnLast = new System.Windows.Forms.Button();
@@ -1396,7 +1396,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         isFormKeyPressed = true;
     }
 
-    private void veltaNo1_TextChanged(object sender, EventArgs e)
+    private void elvaroTextBox1_TextChanged(object sender, EventArgs e)
     {
 
     }

@@ -29,19 +29,19 @@ namespace OBSAVEX.Tests
 
         static void Enter(Form f, string simNo, string serialNo, string desc, string autoReply)
         {
-            C<VeltaNo>(f, "SIM_No").Text = simNo;
+            C<ELVAROTextBox>(f, "SIM_No").Text = simNo;
             C<ComboBox>(f, "GATEWAY_ID").SelectedIndex = 1;
-            C<VeltaNo>(f, "Serial_No").Text = serialNo;
-            C<VeltaNo>(f, "SIM_DESC").Text = desc;
-            C<VeltaNo>(f, "Auto_Reply_SMS").Text = autoReply;
+            C<ELVAROTextBox>(f, "Serial_No").Text = serialNo;
+            C<ELVAROTextBox>(f, "SIM_DESC").Text = desc;
+            C<ELVAROTextBox>(f, "Auto_Reply_SMS").Text = autoReply;
         }
 
         static void AssertShown(Form f, string simNo, string desc, string autoReply)
         {
-            Assert.Equal(simNo, C<VeltaNo>(f, "SIM_No").Text);
+            Assert.Equal(simNo, C<ELVAROTextBox>(f, "SIM_No").Text);
             Assert.Equal("GW1", C<ComboBox>(f, "GATEWAY_ID").Text);
-            Assert.Equal(desc, C<VeltaNo>(f, "SIM_DESC").Text);
-            Assert.Equal(autoReply, C<VeltaNo>(f, "Auto_Reply_SMS").Text);
+            Assert.Equal(desc, C<ELVAROTextBox>(f, "SIM_DESC").Text);
+            Assert.Equal(autoReply, C<ELVAROTextBox>(f, "Auto_Reply_SMS").Text);
         }
 
         [Fact]
@@ -51,10 +51,10 @@ namespace OBSAVEX.Tests
             using (var f = new GSM_SIM_MASTER())
             {
                 f.Show();
-                Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
+                Assert.Same(C<ELVAROTextBox>(f, "SIM_No"), f.ActiveControl);
                 Enter(f, "1", "1", "11", "Thnks");
                 // An 'a' typed between "Th" and "nks" of the multiline reply (0x102: WM_CHAR).
-                VeltaNo reply = C<VeltaNo>(f, "Auto_Reply_SMS");
+                ELVAROTextBox reply = C<ELVAROTextBox>(f, "Auto_Reply_SMS");
                 reply.Select(2, 0);
                 Message key = Message.Create(reply.Handle, 0x102, (IntPtr)'a', IntPtr.Zero);
                 typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reply, new object[] { key });
@@ -75,7 +75,7 @@ namespace OBSAVEX.Tests
                 AssertShown(f, "1", "11", "Thanks");
 
                 Click(f, "btnEdit");
-                C<VeltaNo>(f, "SIM_DESC").Text = "21";
+                C<ELVAROTextBox>(f, "SIM_DESC").Text = "21";
                 Click(f, "btnSave");
                 AssertShown(f, "1", "21", "Thanks");
                 Assert.Equal("21", dal.GetString("SELECT SIM_DESC FROM GSM_SIM_MASTER WHERE SIM_No = 1"));
@@ -108,14 +108,14 @@ namespace OBSAVEX.Tests
                     Application.DoEvents();
                     Form f = Array.Find(mdi.MdiChildren, c => c is GSM_SIM_MASTER);
                     Assert.Empty(d.Texts);
-                    Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
+                    Assert.Same(C<ELVAROTextBox>(f, "SIM_No"), f.ActiveControl);
                     if (i == 1)
                     {
                         // A Tab key as the message loop hands it to the focused control (0x100: WM_KEYDOWN).
                         Message tab = Message.Create(f.ActiveControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
                         f.ActiveControl.PreProcessMessage(ref tab);
                         Assert.Equal(new[] { "SIM No can not be left blank." }, d.Texts);
-                        Assert.Same(C<VeltaNo>(f, "SIM_No"), f.ActiveControl);
+                        Assert.Same(C<ELVAROTextBox>(f, "SIM_No"), f.ActiveControl);
                     }
                     f.Close();
                 }
@@ -165,7 +165,7 @@ namespace OBSAVEX.Tests
                 ComboBox searchIn = C<ComboBox>(f, "Search_In");
                 searchIn.SelectedIndex = searchIn.FindStringExact("Auto Reply SMS");
                 C<ComboBox>(f, "Search_Condition").Text = "LIKE";
-                C<VeltaNo>(f, "Search_For").Text = "THANKS";
+                C<ELVAROTextBox>(f, "Search_For").Text = "THANKS";
                 Click(f, "btnFind");
                 AssertShown(f, "1", "", "Thanks a lot");
                 Click(f, "btnFindNext");

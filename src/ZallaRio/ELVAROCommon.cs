@@ -7,8 +7,8 @@ using System.Media;
 
 namespace ZallaRio   /* Namespace Name Space*/
 {
-    // *********************** S a n T e x t B o x *******************
-    internal class VeltaNo : TextBox
+    // *********************** ELVAROTextBox *******************
+    internal class ELVAROTextBox : TextBox
     {
         /// <summary>
         /// Only "-&gt;-" is acted on in OnValidating; any other value leaves the text unformatted.

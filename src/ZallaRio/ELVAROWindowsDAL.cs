@@ -26,12 +26,12 @@ namespace ZallaRio
             // are not included.
             foreach (Control c in frmPara.Controls)
             {
-                if (c is VeltaNo || c is ELVAROComboBox || c is ELVARODateTimePicker || c is ELVAROLabel || c is ELVAROCheckBox)
+                if (c is ELVAROTextBox || c is ELVAROComboBox || c is ELVARODateTimePicker || c is ELVAROLabel || c is ELVAROCheckBox)
                 {
 
-                    if (c is VeltaNo)
+                    if (c is ELVAROTextBox)
                     {
-                        VeltaNo cc = (VeltaNo)c;
+                        ELVAROTextBox cc = (ELVAROTextBox)c;
 
                         zDataValueMember = cc.zDataValueMember;
                         zDataValueMemberType = cc.zDataValueMemberType;
@@ -122,11 +122,11 @@ namespace ZallaRio
             // Non-clear mode reads only the first row and needs every bound column present.
             foreach (Control c in frmPara.Controls)
             {
-                if (c is VeltaNo || c is ELVAROComboBox || c is ELVARODateTimePicker || c is ELVAROLabel || c is ELVAROCheckBox)
+                if (c is ELVAROTextBox || c is ELVAROComboBox || c is ELVARODateTimePicker || c is ELVAROLabel || c is ELVAROCheckBox)
                 {
-                    if (c is VeltaNo)
+                    if (c is ELVAROTextBox)
                     {
-                        VeltaNo cc = (VeltaNo)c;
+                        ELVAROTextBox cc = (ELVAROTextBox)c;
                         // Perform Action
                         if (isClearMode)
                             cc.Text = "";

@@ -11,9 +11,9 @@ namespace OBSAVEX.Master
     {
         private Panel panel1;
         private Panel pnlCmdButtons;
-        private VeltaNo Contact_Name;
-        private VeltaNo Mobile_1;
-        private VeltaNo Mobile_2;
+        private ELVAROTextBox Contact_Name;
+        private ELVAROTextBox Mobile_1;
+        private ELVAROTextBox Mobile_2;
         private ELVAROComboBox Group_id;
         private ELVAROLabelType2 lblContactName;
         private ELVAROLabelType2 lblMobile1;
@@ -47,9 +47,9 @@ namespace OBSAVEX.Master
         private void InitializeComponent()
         {
             this.panel1 = new Panel();
-            this.Contact_Name = new VeltaNo();
-            this.Mobile_1 = new VeltaNo();
-            this.Mobile_2 = new VeltaNo();
+            this.Contact_Name = new ELVAROTextBox();
+            this.Mobile_1 = new ELVAROTextBox();
+            this.Mobile_2 = new ELVAROTextBox();
             this.Group_id = new ELVAROComboBox();
             this.lblContactName = new ELVAROLabelType2();
             this.lblMobile1 = new ELVAROLabelType2();

@@ -12,13 +12,13 @@ namespace OBSAVEX.Master
     {
         private Panel panel1;
         private Panel pnlCmdButtons;
-        private VeltaNo GATEWAY_NAME;
-        private VeltaNo GATEWAY_IP;
-        private VeltaNo GATEWAY_PORT;
-        private VeltaNo GSM_User_Id;
-        private VeltaNo GSM_PASS;
-        private VeltaNo NO_Of_Retry;
-        private VeltaNo TOTAL_SIM;
+        private ELVAROTextBox GATEWAY_NAME;
+        private ELVAROTextBox GATEWAY_IP;
+        private ELVAROTextBox GATEWAY_PORT;
+        private ELVAROTextBox GSM_User_Id;
+        private ELVAROTextBox GSM_PASS;
+        private ELVAROTextBox NO_Of_Retry;
+        private ELVAROTextBox TOTAL_SIM;
         private ELVAROCheckBox GENERATE_LOG;
         private ELVAROCheckBox Active_Gateway;
         private ELVAROLabelType2 lblName;
@@ -56,13 +56,13 @@ namespace OBSAVEX.Master
         private void InitializeComponent()
         {
             this.panel1 = new Panel();
-            this.GATEWAY_NAME = new VeltaNo();
-            this.GATEWAY_IP = new VeltaNo();
-            this.GATEWAY_PORT = new VeltaNo();
-            this.GSM_User_Id = new VeltaNo();
-            this.GSM_PASS = new VeltaNo();
-            this.NO_Of_Retry = new VeltaNo();
-            this.TOTAL_SIM = new VeltaNo();
+            this.GATEWAY_NAME = new ELVAROTextBox();
+            this.GATEWAY_IP = new ELVAROTextBox();
+            this.GATEWAY_PORT = new ELVAROTextBox();
+            this.GSM_User_Id = new ELVAROTextBox();
+            this.GSM_PASS = new ELVAROTextBox();
+            this.NO_Of_Retry = new ELVAROTextBox();
+            this.TOTAL_SIM = new ELVAROTextBox();
             this.GENERATE_LOG = new ELVAROCheckBox();
             this.Active_Gateway = new ELVAROCheckBox();
             this.lblName = new ELVAROLabelType2();

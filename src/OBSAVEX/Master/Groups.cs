@@ -11,7 +11,7 @@ namespace OBSAVEX.Master
     {
         private Panel panel1;
         private Panel pnlCmdButtons;
-        private VeltaNo Group_Name;
+        private ELVAROTextBox Group_Name;
         private ELVAROLabelType2 lblGroupName;
         private Button btnNew;
         private Button btnEdit;
@@ -41,7 +41,7 @@ namespace OBSAVEX.Master
         private void InitializeComponent()
         {
             this.panel1 = new Panel();
-            this.Group_Name = new VeltaNo();
+            this.Group_Name = new ELVAROTextBox();
             this.lblGroupName = new ELVAROLabelType2();
             this.pnlCmdButtons = new Panel();
             this.btnNew = new Button();

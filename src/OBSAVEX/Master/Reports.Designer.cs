@@ -30,16 +30,16 @@ namespace OBSAVEX.Master
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Reports));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.SMS_Content = new OBSAVEX.VeltaNo();
+            this.SMS_Content = new OBSAVEX.ELVAROTextBox();
             this.elvaroLabelType27 = new OBSAVEX.ELVAROLabelType2();
             this.btnToExcel = new System.Windows.Forms.Button();
             this.btnSearch = new System.Windows.Forms.Button();
-            this.MOBILE_NO = new OBSAVEX.VeltaNo();
+            this.MOBILE_NO = new OBSAVEX.ELVAROTextBox();
             this.elvaroLabelType26 = new OBSAVEX.ELVAROLabelType2();
             this.elvaroLabelType24 = new OBSAVEX.ELVAROLabelType2();
-            this.Serial_NO_TO = new OBSAVEX.VeltaNo();
+            this.Serial_NO_TO = new OBSAVEX.ELVAROTextBox();
             this.elvaroLabelType23 = new OBSAVEX.ELVAROLabelType2();
-            this.Serial_NO_FROM = new OBSAVEX.VeltaNo();
+            this.Serial_NO_FROM = new OBSAVEX.ELVAROTextBox();
             this.elvaroLabelType22 = new OBSAVEX.ELVAROLabelType2();
             this.elvaroLabelType21 = new OBSAVEX.ELVAROLabelType2();
             this.Date_To = new OBSAVEX.ELVARODateTimePicker();
@@ -428,12 +428,12 @@ namespace OBSAVEX.Master
         #endregion
 
         private System.Windows.Forms.GroupBox groupBox1;
-        private VeltaNo MOBILE_NO;
+        private ELVAROTextBox MOBILE_NO;
         private ELVAROLabelType2 elvaroLabelType26;
         private ELVAROLabelType2 elvaroLabelType24;
-        private VeltaNo Serial_NO_TO;
+        private ELVAROTextBox Serial_NO_TO;
         private ELVAROLabelType2 elvaroLabelType23;
-        private VeltaNo Serial_NO_FROM;
+        private ELVAROTextBox Serial_NO_FROM;
         private ELVAROLabelType2 elvaroLabelType22;
         private ELVAROLabelType2 elvaroLabelType21;
         private ELVARODateTimePicker Date_To;
@@ -448,7 +448,7 @@ namespace OBSAVEX.Master
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Button btnToExcel;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private VeltaNo SMS_Content;
+        private ELVAROTextBox SMS_Content;
         private ELVAROLabelType2 elvaroLabelType27;
         private System.Windows.Forms.DataGridViewTextBoxColumn Serial_No;
         private System.Windows.Forms.DataGridViewTextBoxColumn Time;

@@ -11,7 +11,7 @@ namespace OBSAVEX
 /// Text box that can be limited to numeric input with optional decimal places, a leading minus and
 /// spaces, or can turn typed letters to upper case.
 /// </summary>
-public class VeltaNo : TextBox
+public class ELVAROTextBox : TextBox
 {
     private bool _zIsNumeric = false;
     private bool _zAllowDecimal = false;//decimal boolean
@@ -85,10 +85,10 @@ public class VeltaNo : TextBox
 
     #endregion DECLARATION OF PROPERTIES
 
-    public VeltaNo()
+    public ELVAROTextBox()
     {
 
-        this.EnabledChanged += new EventHandler(VeltaNo_EnabledChanged);
+        this.EnabledChanged += new EventHandler(ELVAROTextBox_EnabledChanged);
         this.BorderStyle = BorderStyle.FixedSingle;
         // Properties still hold their defaults during the constructor, so this never right-aligns;
         // a designer value set later does not change alignment.
@@ -111,7 +111,7 @@ public class VeltaNo : TextBox
     #region Form Related Changes
 
 
-    void VeltaNo_EnabledChanged(object sender, EventArgs e)	//Disable the controls
+    void ELVAROTextBox_EnabledChanged(object sender, EventArgs e)	//Disable the controls
     {
          {
 
@@ -127,7 +127,7 @@ public class VeltaNo : TextBox
 
     #region KeyPressEvent for TextBoxes
 
-    //KeyPress Event for VeltaNo
+    //KeyPress Event for ELVAROTextBox
 
     protected override void OnKeyPress(KeyPressEventArgs e)
     {
@@ -226,7 +226,7 @@ public class VeltaNo : TextBox
     {
         this.SuspendLayout();
         // 
-        // VeltaNo
+        // ELVAROTextBox
         // 
         this.ResumeLayout(false);
 
