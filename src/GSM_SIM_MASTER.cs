@@ -302,7 +302,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         this.SIM_No.zDataValueMemberType = "C";
         this.SIM_No.zDecimalLength = 2;
         this.SIM_No.zIsNumeric = true;
-        this.SIM_No.Leave += new System.EventHandler(this.User_Name_Leave);
+        this.SIM_No.Leave += new System.EventHandler(this.SIM_No_Leave);
         // 
         // ELVAROLabelType23
         // 
@@ -741,10 +741,10 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         this.zRightsDelete = true;
         this.zRightsEdit = true;
         this.zTableName = "GSM_SIM_MASTER";
-        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.User_Master_FormClosing);
-        this.Load += new System.EventHandler(this.CampaignMaster_Load);
-        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Rent_Scheme_KeyDown);
-        this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CampaignMaster_KeyPress);
+        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GSM_SIM_MASTER_FormClosing);
+        this.Load += new System.EventHandler(this.GSM_SIM_MASTER_Load);
+        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.GSM_SIM_MASTER_KeyDown);
+        this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.GSM_SIM_MASTER_KeyPress);
         ((System.ComponentModel.ISupportInitialize)(this.dtMain)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.dtTemp)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.dtSearch)).EndInit();
@@ -765,7 +765,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         InitializeComponent();
     }
 
-    private void CampaignMaster_Load(object sender, System.EventArgs e)
+    private void GSM_SIM_MASTER_Load(object sender, System.EventArgs e)
 	{
 		try
 		{
@@ -977,7 +977,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
 					pnlSearch.Visible = true;
                     pnlSearch.Width = this.Width;
                     pnlSearch.Location = new System.Drawing.Point(0, 0);
-					DisplayControlType1(Search_In.SelectedValue.ToString());
+					DisplayControlType(Search_In.SelectedValue.ToString());
 					Search_In.Focus();
 					isAdding = isEditing = false;
 					isSearching = true;
@@ -1016,7 +1016,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
 		ToggleEnableFormControls(flag, panel1);
 	}
 
-	private void CampaignMaster_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+	private void GSM_SIM_MASTER_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 	{
 		if (e.KeyChar == (char)(System.Windows.Forms.Keys.Escape))
 		{
@@ -1067,10 +1067,10 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
 
 	private void Search_In_SelectedIndexChanged(object sender, System.EventArgs e)
 	{
-		DisplayControlType1(Search_In.SelectedValue.ToString());
+		DisplayControlType(Search_In.SelectedValue.ToString());
 	}
 
-    public void DisplayControlType1(string sControlType)
+    public void DisplayControlType(string sControlType)
     {
         switch (sControlType)
         {
@@ -1332,7 +1332,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
 	{
 	}
 
-	private void Rent_Scheme_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+	private void GSM_SIM_MASTER_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 	{
         if (e.Alt)
         {
@@ -1352,7 +1352,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         }
 	}
 
-    private void User_Name_Leave(object sender, EventArgs e)
+    private void SIM_No_Leave(object sender, EventArgs e)
     {
         if (btnCancel.ContainsFocus)
         {
@@ -1391,7 +1391,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
         isFormKeyPressed = false;
     }
 
-    private void User_Master_FormClosing(object sender, FormClosingEventArgs e)
+    private void GSM_SIM_MASTER_FormClosing(object sender, FormClosingEventArgs e)
     {
         isFormKeyPressed = true;
     }
