@@ -23,7 +23,7 @@ public class ELVAROSqlServerDAL
         {
             SqlCommand cmd = new SqlCommand(SQLQuery, conn);
             conn.Open();
-            iResult = Convert.ToInt32(cmd.ExecuteNonQuery());
+            iResult = cmd.ExecuteNonQuery();
         }
         return iResult;
     }
@@ -82,7 +82,7 @@ public class ELVAROSqlServerDAL
         {
             SqlCommand cmd = new SqlCommand("INSERT INTO User_Log(Log_Date,User_Id,Log_Desc) Values(GETDATE(),@UserId,@LogDesc)", conn);
             cmd.Parameters.AddWithValue("@UserId", OBSAVEX.Program.iUserId);
-            cmd.Parameters.AddWithValue("@LogDesc", (object)sUserLog ?? string.Empty);
+            cmd.Parameters.AddWithValue("@LogDesc", sUserLog ?? string.Empty);
             conn.Open();
             cmd.ExecuteNonQuery();
         }

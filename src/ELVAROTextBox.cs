@@ -172,7 +172,7 @@ public class ELVAROTextBox : TextBox
                 {
                     // Without a separator yet, three characters of MaxLength are kept free for the
                     // separator and decimals.
-                    if (this.Text.Length >= Convert.ToInt32(MaxLength.ToString()) - 3)
+                    if (this.Text.Length >= MaxLength - 3)
                     {
                         e.Handled = true; Console.Beep();
                     }

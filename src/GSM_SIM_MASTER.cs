@@ -1110,7 +1110,7 @@ public class GSM_SIM_MASTER : ELVARODataFormTemplate
                                 if (ctrl2 is ELVAROComboBox)
                                 {
                                     ctrl = (ELVAROComboBox)ctrl2;
-                                    if (ctrl.zDataValueMember.ToLower() == Search_In.Text.ToString().Replace(" ", "_").ToLower())
+                                    if (ctrl.zDataValueMember.ToLower() == Search_In.Text.Replace(" ", "_").ToLower())
                                     {
                                         if (!string.IsNullOrEmpty(ctrl.zDataSource) && !string.IsNullOrEmpty(ctrl.zValueMember) && !string.IsNullOrEmpty(ctrl.zDisplayMember))
                                             BindComboBox(ref Search_ForCombo, ctrl.zDisplayMember, ctrl.zValueMember, ctrl.zDataSource);

@@ -342,7 +342,7 @@ namespace OBSAVEX
                             }
                         }
                         else if (split[i].Contains("D-channel"))
-                            ManupulateSIMStatus(split[i].ToString());
+                            ManupulateSIMStatus(split[i]);
                     }
                 }
             }
@@ -413,12 +413,12 @@ namespace OBSAVEX
                             if (split2.Length > 1)
                             {
                                 if (split2[0].Contains("Last event"))
-                                    Status = split2[1].ToString();//Get GSM Status
+                                    Status = split2[1];//Get GSM Status
                                 if (split2[0].Contains("Signal Quality"))
-                                    Signal = ELVAROHelper.StringToInt(split2[1].ToString().Trim());
+                                    Signal = ELVAROHelper.StringToInt(split2[1].Trim());
                                 if (split2[0].Contains("D-channel"))
                                 {
-                                    s_NewNumber = ELVAROHelper.StringToInt(split2[1].ToString().Trim()); s_NewNumber = s_NewNumber / 2;
+                                    s_NewNumber = ELVAROHelper.StringToInt(split2[1].Trim()); s_NewNumber = s_NewNumber / 2;
                                 }
                             }
                         }

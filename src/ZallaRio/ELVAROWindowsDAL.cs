@@ -55,7 +55,7 @@ namespace ZallaRio
                         // Falls back to the text only when no value member is set and nothing is
                         // selected; with a value member and nothing selected the value is blank.
                         if (string.IsNullOrEmpty(cc.zValueMember) && cc.SelectedValue == null)
-                            value = cc.Text.ToString().Trim();
+                            value = cc.Text.Trim();
                         else
                             value = Convert.ToString(cc.SelectedValue).Trim();
                     }
