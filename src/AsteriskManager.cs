@@ -95,7 +95,7 @@ public class AsteriskManager
         IPAddress ip;
         // A host name that does not parse as an address is resolved through DNS first.
         if (IPAddress.TryParse(sIPAddress, out ip))
-            AsteriskIPAddress = IPAddress.Parse(sIPAddress);
+            AsteriskIPAddress = ip;
         else
             AsteriskIPAddress = IPAddress.Parse(GetIP(sIPAddress));
         AsteriskPortNo = Convert.ToInt32(sPortNo);
@@ -124,7 +124,7 @@ public class AsteriskManager
     {
         IPAddress ip;
         if (IPAddress.TryParse(sIPAddress, out ip))
-            AsteriskIPAddress = IPAddress.Parse(sIPAddress);
+            AsteriskIPAddress = ip;
         else
             AsteriskIPAddress = IPAddress.Parse(GetIP(sIPAddress));
         AsteriskPortNo = Convert.ToInt32(sPortNo);
@@ -337,7 +337,6 @@ public class AsteriskManager
     /// </returns>
     public bool CheckAuthentication()
     {
-        String sResponse = "";
         try
         {
             PingPong = false;
@@ -350,9 +349,8 @@ public class AsteriskManager
             if (!PingPong)
                 return false;
         }
-        catch (Exception e)
+        catch
         {
-            sResponse = e.Message;
             return false;
         }
         return true;
@@ -440,7 +438,6 @@ public class AsteriskManager
     /// </returns>
     public bool SendSMS(String SMS, String MobileNo, int SIMNo, String UniqueId)
     {
-        String sResponse = "";
         try
         {
             SendData("Action: smscommand");
@@ -449,9 +446,8 @@ public class AsteriskManager
             SendData("command: gsm send sms " + SIMNo + " " + StripLineBreaks(MobileNo) + " \"" + StripLineBreaks(SMS).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\" " + StripLineBreaks(UniqueId));
             SendData("");
         }
-        catch (Exception e)
+        catch
         {
-            sResponse = e.Message;
             return false;
         }
         return true;
@@ -487,8 +483,7 @@ public class AsteriskManager
             try
             {
                 SendData(sCommand);
-                int recByte = 0;
-                recByte = AsteriskClientSocket.Receive(buffer);
+                int recByte = AsteriskClientSocket.Receive(buffer);
                 sReceiveData += Encoding.ASCII.GetString(buffer, 0, recByte);
 
                 // Keeps reading until the reply holds the blank line that ends it or the peer closes.
@@ -518,8 +513,7 @@ public class AsteriskManager
     #region SEND / RECEIVE DATA
     public void SendData(String sData)
     {
-        byte[] byteData;
-        byteData = System.Text.Encoding.ASCII.GetBytes(sData + EOT);
+        byte[] byteData = Encoding.ASCII.GetBytes(sData + EOT);
         // When not connected the data is silently dropped and callers still carry on as if it was
         // sent.
         if (IsConnected())

@@ -141,11 +141,10 @@ namespace OBSAVEX
                     {
                         // Placeholders in the address are replaced with URL-escaped row values.
                         string request = dt.Rows[i]["SMS_API"].ToString().Replace("##PhoneNo##", Uri.EscapeDataString(dt.Rows[i]["Sender_Mobile_No"].ToString())).Replace("##Msg##", Uri.EscapeDataString(dt.Rows[i]["SMS_Content"].ToString())).Replace("##PortNo##", Uri.EscapeDataString(dt.Rows[i]["SIM_No"].ToString())).Replace("##Time##", Uri.EscapeDataString(dt.Rows[i]["Receive_Time"].ToString())).Replace("##SID##", Uri.EscapeDataString(dt.Rows[i]["GSM_Incomming_ID"].ToString()));
-                        StreamReader strmReader = null;
                         HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.Create(request);
                         // The response and reader are closed, so the connection is free for the next row.
                         using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
-                        using (strmReader = new StreamReader(webResponse.GetResponseStream()))
+                        using (StreamReader strmReader = new StreamReader(webResponse.GetResponseStream()))
                             ResponseStatus = strmReader.ReadToEnd();
                     }
                     catch (Exception ex)

@@ -178,8 +178,7 @@ namespace OBSAVEX
                     // The reader starts after the login, so it cannot take the login's reply, and waits
                     // without a time limit: from now on it alone reads this socket.
                     ObjAsteriskManager.AsteriskClientSocket.ReceiveTimeout = 0;
-                    Thread thread1 = null;
-                    thread1 = new Thread(new ThreadStart(GetData));
+                    Thread thread1 = new Thread(new ThreadStart(GetData));
                     thread1.IsBackground = true;
                     thread1.Name = GATEWAY_IP;
                     thread1.Start();
@@ -219,8 +218,7 @@ namespace OBSAVEX
                         {
                             if (ObjAsteriskManager.IsConnected())
                             {
-                                int bytesRead = 0;
-                                bytesRead = ObjAsteriskManager.AsteriskClientSocket.Receive(buffer);
+                                int bytesRead = ObjAsteriskManager.AsteriskClientSocket.Receive(buffer);
                                 readDataString = System.Text.Encoding.ASCII.GetString(buffer, 0, bytesRead);
                                 if (readDataString.Contains("Ping: Pong"))
                                     ObjAsteriskManager.PingPong = true;
@@ -690,8 +688,7 @@ namespace OBSAVEX
             }
             if (!(MDIForm.MyHashTable.ContainsKey(obj.GATEWAY_IP)))
             {
-                Thread thread1 = null;
-                thread1 = new Thread(new ThreadStart(obj.CheckConnectionUsingThread));
+                Thread thread1 = new Thread(new ThreadStart(obj.CheckConnectionUsingThread));
                 thread1.Name = obj.GATEWAY_IP;
                 thread1.IsBackground = true;
                 MDIForm.MythreadList.Add(thread1);
