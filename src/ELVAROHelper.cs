@@ -215,7 +215,7 @@ public class ELVAROHelper
         return result;
     }
 
-    public static string GetDecimal(int no)
+    public static string GetTens(int no)
     {
         switch (no)
         {
@@ -286,7 +286,7 @@ public class ELVAROHelper
         {
             int tens = number / 10;
             int units = number % 10;
-            return GetDecimal(tens) + " " + GetNumber(units);
+            return GetTens(tens) + " " + GetNumber(units);
         }
         return GetNumber(number);
     }
@@ -311,8 +311,8 @@ public class ELVAROHelper
         }
 
         if (century == 19)
-            return "Ninteen " + GetDecimal(tens) + " " + GetNumber(units);
-        return "Two Thousand " + GetDecimal(tens) + " " + GetNumber(units);
+            return "Ninteen " + GetTens(tens) + " " + GetNumber(units);
+        return "Two Thousand " + GetTens(tens) + " " + GetNumber(units);
     }
 
     public static string GetHash(string s)

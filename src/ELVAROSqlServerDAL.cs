@@ -88,21 +88,21 @@ public class ELVAROSqlServerDAL
         }
     }
 
-    internal DataTable SortDataTable(DataTable dtPara, string Filed)
+    internal DataTable SortDataTable(DataTable dtPara, string sortExpression)
     {
         DataView dTempView = new DataView(dtPara);
-        dTempView.Sort = Filed;
+        dTempView.Sort = sortExpression;
         return dTempView.ToTable();
     }
 
-    internal int insertPhoto(string sqlQuery, string s1, byte[] s2)
+    internal int insertPhoto(string sqlQuery, string parameterName, byte[] photo)
     {
         int i = -1;
         using (SqlConnection conn = new SqlConnection(OBSAVEX.Program.ConnectionString))
         {
             conn.Open();           
             SqlCommand cmd = new SqlCommand(sqlQuery, conn);
-            cmd.Parameters.AddWithValue(s1, s2);
+            cmd.Parameters.AddWithValue(parameterName, photo);
             i = cmd.ExecuteNonQuery();           
         }
         return i;

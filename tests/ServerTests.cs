@@ -29,7 +29,7 @@ namespace OBSAVEX.Tests
             dal.GetInteger("SELECT COUNT(*) FROM GSM_Incomming"); // the database is made here, not by two threads at once
             Program.No_of_Register_port = 0;
             MDIForm.lstConnectToMultipleGateWay.Clear(); MDIForm.htGateWay.Clear(); MDIForm.htAsteriskManager.Clear();
-            MDIForm.MyHashTable.Clear(); MDIForm.MythreadList.Clear();
+            MDIForm.htCheckConnection.Clear(); MDIForm.checkConnectionThreadList.Clear();
             // The shared tables as Program.Main lays them out.
             Program.dtIncomming = Table("SIM_No", "Sender_Mobile_No", "Receive_Time", "SMS_Content", "SMS_ID", "GateWay");
             Program.dtOutgoing = Table("Mobile_No", "SIM_No", "Send_Time", "SMS_Content", "Status", "GateWay");

@@ -25,9 +25,9 @@ namespace OBSAVEX
         private ELVAROSqlServerDAL ObjELVAROSqlServerDAL = new ELVAROSqlServerDAL();
         public static Hashtable htAsteriskManager = new Hashtable();
         public static List<Thread> threadList = new List<Thread>();
-        public static List<Thread> MythreadList = new List<Thread>();
+        public static List<Thread> checkConnectionThreadList = new List<Thread>();
         public static List<ConnectToMultipleGateWay> lstConnectToMultipleGateWay = new List<ConnectToMultipleGateWay>();
-        public static Hashtable MyHashTable = new Hashtable();
+        public static Hashtable htCheckConnection = new Hashtable();
         public static Hashtable htGateWay = new Hashtable();
         
         DataTable dtSendSMS = new DataTable();
@@ -109,13 +109,13 @@ namespace OBSAVEX
                             }
                         }
                     }
-                    MyHashTable[GATEWAY_IP] = "Complete";
+                    htCheckConnection[GATEWAY_IP] = "Complete";
 
                 }
                 catch (Exception e)
                 {
                     msg("Time:" + DateTime.Now.ToString("HH:mm:ss") + ":" + e.Message + GATEWAY_IP);
-                    MyHashTable[GATEWAY_IP] = "Complete";
+                    htCheckConnection[GATEWAY_IP] = "Complete";
                 }
             }
 
@@ -404,7 +404,7 @@ namespace OBSAVEX
                     if (str.Contains("D-channel"))
                     {
                         string[] split1 = Regex.Split(str, "\n");
-                        string Status = ""; int Signal = 0, s_NewNumber = 0;
+                        string Status = ""; int Signal = 0, SIM_No = 0;
                         for (int i = 0; split1.Length > i; i++)
                         {
                             string[] split2 = split1[i].Split(':');
@@ -416,15 +416,15 @@ namespace OBSAVEX
                                     Signal = ELVAROHelper.StringToInt(split2[1].Trim());
                                 if (split2[0].Contains("D-channel"))
                                 {
-                                    s_NewNumber = ELVAROHelper.StringToInt(split2[1].Trim()); s_NewNumber = s_NewNumber / 2;
+                                    SIM_No = ELVAROHelper.StringToInt(split2[1].Trim()); SIM_No = SIM_No / 2;
                                 }
                             }
                         }
                         lock (Program.dtSIMStatus)
                         {
-                            if (ELVAROHelper.FilterRecords(Program.dtSIMStatus, "SIM_No='" + s_NewNumber + "' AND GateWay='"+GATEWAY_Name+"'").Rows.Count > 0)
+                            if (ELVAROHelper.FilterRecords(Program.dtSIMStatus, "SIM_No='" + SIM_No + "' AND GateWay='"+GATEWAY_Name+"'").Rows.Count > 0)
                             {
-                                DataRow drSIMStatus = Program.dtSIMStatus.Select("SIM_No='" + s_NewNumber + "' AND GateWay='" + GATEWAY_Name + "'").FirstOrDefault<DataRow>();
+                                DataRow drSIMStatus = Program.dtSIMStatus.Select("SIM_No='" + SIM_No + "' AND GateWay='" + GATEWAY_Name + "'").FirstOrDefault<DataRow>();
                                 drSIMStatus["Status"] = Status;
                                 if (Signal <= 5)
                                     drSIMStatus["Signal"] = Resources.single1;
@@ -446,7 +446,7 @@ namespace OBSAVEX
                             {
                                 DataRow drSIMStatus = Program.dtSIMStatus.NewRow();
                                 drSIMStatus["Serial_No"] = 0;
-                                drSIMStatus["SIM_No"] = s_NewNumber;
+                                drSIMStatus["SIM_No"] = SIM_No;
                                 drSIMStatus["Status"] = "Not Register";
                                 drSIMStatus["GateWay"] = GATEWAY_Name;
                                 if (Signal <= 5)
@@ -674,25 +674,25 @@ namespace OBSAVEX
 
         public void CheckGateway(ConnectToMultipleGateWay obj)
         {
-            for (int j = 0; MDIForm.MythreadList.Count > j; j++)
+            for (int j = 0; MDIForm.checkConnectionThreadList.Count > j; j++)
             {
-                if (MDIForm.MythreadList[j].Name == obj.GATEWAY_IP)
+                if (MDIForm.checkConnectionThreadList[j].Name == obj.GATEWAY_IP)
                 {
-                    if (!MDIForm.MythreadList[j].IsAlive)
+                    if (!MDIForm.checkConnectionThreadList[j].IsAlive)
                     {
-                        obj.KillThread(MDIForm.MythreadList[j]);
-                        MDIForm.MythreadList.RemoveAt(j);
-                        MDIForm.MyHashTable.Remove(obj.GATEWAY_IP);
+                        obj.KillThread(MDIForm.checkConnectionThreadList[j]);
+                        MDIForm.checkConnectionThreadList.RemoveAt(j);
+                        MDIForm.htCheckConnection.Remove(obj.GATEWAY_IP);
                     }
                 }
             }
-            if (!(MDIForm.MyHashTable.ContainsKey(obj.GATEWAY_IP)))
+            if (!(MDIForm.htCheckConnection.ContainsKey(obj.GATEWAY_IP)))
             {
                 Thread thread1 = new Thread(new ThreadStart(obj.CheckConnectionUsingThread));
                 thread1.Name = obj.GATEWAY_IP;
                 thread1.IsBackground = true;
-                MDIForm.MythreadList.Add(thread1);
-                MDIForm.MyHashTable.Add(obj.GATEWAY_IP, "Not Complete");
+                MDIForm.checkConnectionThreadList.Add(thread1);
+                MDIForm.htCheckConnection.Add(obj.GATEWAY_IP, "Not Complete");
                 thread1.Start();
             }
         }

@@ -74,7 +74,7 @@ namespace OBSAVEX.Master
             this.sMessages.Name = "sMessages";
             this.sMessages.Size = new System.Drawing.Size(292, 169);
             this.sMessages.TabIndex = 6;
-            this.sMessages.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+            this.sMessages.TextChanged += new System.EventHandler(this.sMessages_TextChanged);
             // 
             // label3
             // 

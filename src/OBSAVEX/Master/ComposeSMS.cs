@@ -16,7 +16,7 @@ namespace OBSAVEX.Master
             InitializeComponent();
         }
 
-        private void textBox2_TextChanged(object sender, EventArgs e)
+        private void sMessages_TextChanged(object sender, EventArgs e)
         {
             MessageCharacter.Text = sMessages.Text.Length + " Used";
             NoOfMsgs.Text = "(" + ((sMessages.Text.Length + 159) / 160) + " SMS)";

@@ -9,7 +9,7 @@ namespace OBSAVEX.Master
     public partial class Reports : Form
     {
         string strCondition = "";
-        ELVAROSqlServerDAL objFunctionClass = new ELVAROSqlServerDAL();
+        ELVAROSqlServerDAL ObjELVAROSqlServerDAL = new ELVAROSqlServerDAL();
         public Reports()
         {
             InitializeComponent();
@@ -75,7 +75,7 @@ namespace OBSAVEX.Master
                     }
                     if (MOBILE_NO.Text != "")
                         strCondition += " AND Sender_Mobile_No LIKE'%" + MOBILE_NO.Text.Replace("'", "''") + "%'";
-                    dataGridView1.DataSource = objFunctionClass.GetDataTable(@"
+                    dataGridView1.DataSource = ObjELVAROSqlServerDAL.GetDataTable(@"
                 
                     SELECT ROW_Number() OVER (ORDER BY Receive_Time) Serial_No,Convert(VARCHAR,Receive_Time,103)+' '+Convert(VARCHAR,Receive_Time,108) Date_Time,Sender_Mobile_No Mobile_No,
                  
@@ -99,7 +99,7 @@ namespace OBSAVEX.Master
                     }
                     if (MOBILE_NO.Text != "")
                         strCondition += " AND MOBILE_NO LIKE'%" + MOBILE_NO.Text.Replace("'", "''") + "%'";
-                    dataGridView1.DataSource = objFunctionClass.GetDataTable(@"
+                    dataGridView1.DataSource = ObjELVAROSqlServerDAL.GetDataTable(@"
                 
                     SELECT ROW_Number() OVER (ORDER BY Send_Time) Serial_No,Convert(VARCHAR,Send_Time,103)+' '+Convert(VARCHAR,Send_Time,108) Date_Time,Mobile_No, REPLACE(REPLACE(SMS_CONTENT, CHAR(13), ''), CHAR(10), '') SMS_CONTENT 
                  FROM GSM_outgoing GSM 
@@ -129,7 +129,7 @@ namespace OBSAVEX.Master
         public void BindComboBox(ref ELVAROComboBox ELVAROComboBoxTemp, string sDisplayMember,
             string sValueMember, string sSQLQuery, bool IsCustom)
         {
-            DataTable dt = objFunctionClass.GetDataTable(sSQLQuery);
+            DataTable dt = ObjELVAROSqlServerDAL.GetDataTable(sSQLQuery);
             DataRow drNew = dt.NewRow();
             drNew[sDisplayMember] = "--Select--";
             drNew[sValueMember] = "0";
