@@ -71,7 +71,7 @@ public class AsteriskManager
     /// Maps the address string given to ConnectToServer to the socket made for it, so a later call
     /// reuses a still-connected socket.
     /// </summary>
-    Hashtable htMySocket = new Hashtable();
+    Hashtable htSocket = new Hashtable();
 
     #region CONSTRUCTOR
 
@@ -178,27 +178,27 @@ public class AsteriskManager
         {
             // A socket that has dropped is disposed and forgotten, so the next block makes a fresh
             // one for this address.
-            if (htMySocket.Contains(IPAddress))
+            if (htSocket.Contains(IPAddress))
             {
-                if (!((Socket)htMySocket[IPAddress]).Connected)
+                if (!((Socket)htSocket[IPAddress]).Connected)
                 {
-                    ((Socket)htMySocket[IPAddress]).Dispose();
-                    htMySocket.Remove(IPAddress);
+                    ((Socket)htSocket[IPAddress]).Dispose();
+                    htSocket.Remove(IPAddress);
                 }
             }
 
-            if (!htMySocket.Contains(IPAddress))
+            if (!htSocket.Contains(IPAddress))
             {
                 // Only a new socket gets the 10 second send and receive timeouts; a reused one
                 // keeps whatever it had.
                 AsteriskClientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                htMySocket.Add(IPAddress, AsteriskClientSocket);
+                htSocket.Add(IPAddress, AsteriskClientSocket);
 
                 AsteriskClientSocket.ReceiveTimeout = 10000;
                 AsteriskClientSocket.SendTimeout = 10000;
             }
             else
-                AsteriskClientSocket = (Socket)htMySocket[IPAddress];
+                AsteriskClientSocket = (Socket)htSocket[IPAddress];
 
             // A still-connected socket found in the table is reused as it is.
             if (!AsteriskClientSocket.Connected)
