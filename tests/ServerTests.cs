@@ -51,6 +51,9 @@ namespace OBSAVEX.Tests
         {
             foreach (Thread t in MDIForm.threadList) t.Abort();
             MDIForm.threadList.Clear();
+            // A connection check left waiting for a ping would tell the next test's status list
+            // that the gateway, killed below, is disconnected.
+            foreach (Thread t in MDIForm.checkConnectionThreadList) { t.Abort(); t.Join(); }
             gateway.Kill();
         }
 
